@@ -1,0 +1,7 @@
+namespace MiniExterm_v2.Components.NPC
+{
+    public enum Special
+    {
+        Charging,
+    }
+}

@@ -1,0 +1,8 @@
+namespace MiniExterm_v2.State
+{
+    public enum ZoneStatus
+    {
+        UNLOCKED,
+        LOCKED,
+    }
+}

@@ -1,0 +1,9 @@
+namespace MiniExterm_v2.Subsystems.GameController
+{
+    public enum GameItem
+    {
+        NONE,
+        KEY,
+        HEART,
+    }
+}

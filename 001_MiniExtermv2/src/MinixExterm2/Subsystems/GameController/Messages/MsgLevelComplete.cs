@@ -1,0 +1,7 @@
+namespace MiniExterm_v2.Subsystems.GameController.Messages
+{
+    public class MsgLevelComplete : IMessage
+    {
+        public MsgLevelComplete() : base(MESSAGE_GROUP.EVENTS, MESSAGE_TYPE.LEVEL_COMPLETE) { }
+    }
+}

@@ -1,0 +1,32 @@
+using MiniExterm_v2.Subsystems.GameController;
+using MiniExterm_v2.Components.Triggers;
+using Microsoft.Xna.Framework;
+using MiniExterm_v2.Subsystems.Graphics;
+using MiniExterm_v2.Subsystems.Actors;
+using MiniExterm_v2.Components.Input;
+using MiniExterm_v2.Subsystems.Gui;
+using Microsoft.Xna.Framework.Graphics;
+using MiniExterm_v2.Utilities;
+using System.Xml.Serialization;
+using MiniExterm_v2.Subsystems.Profiles;
+using MiniExterm_v2.Subsystems.Screen;
+
+namespace MiniExterm_v2.Entities
+{
+    enum CutSceneTriggers
+    {
+        ResetCamera = 1,
+        Start,
+        Scene2,
+        Scene3, 
+        Scene4, 
+        Scene5, 
+        Scene6, 
+        Scene7, 
+        Scene8,
+        Scene9,
+        Scene10,
+        Scene11,
+        End,
+    }
+}

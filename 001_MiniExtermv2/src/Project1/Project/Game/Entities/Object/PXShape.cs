@@ -1,0 +1,10 @@
+using Microsoft.Xna.Framework;
+
+namespace MiniExterm_v2.Components
+{
+    public enum PXType
+    {
+        Box,
+        Sphere,
+    }
+}

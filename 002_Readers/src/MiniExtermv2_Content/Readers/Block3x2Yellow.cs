@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+
+namespace MiniExterm_v2_Content.Readers
+{
+	public class Block3x2Yellow : SolidBlock
+	{
+	}
+}

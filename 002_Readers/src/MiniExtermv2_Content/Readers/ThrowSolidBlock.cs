@@ -1,0 +1,7 @@
+using Microsoft.Xna.Framework.Content;
+namespace MiniExterm_v2_Content.Readers
+{
+	public class ThrowSolidBlock : SolidBlock
+	{
+	}
+}
