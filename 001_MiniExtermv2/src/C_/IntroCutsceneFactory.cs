@@ -8,7 +8,6 @@ using MiniExterm_v2.Subsystems;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Subsystems.Events;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Util;
 using System.Collections.Generic;
 
 namespace MiniExterm_v2.Entities
@@ -121,6 +120,49 @@ namespace MiniExterm_v2.Entities
             e = new Entity();
             EventTimerOnEvent eventTimer = new EventTimerOnEvent(Events.CUTSCENE_INTRO_RESET, 6500, Events.CUTSCENE_INTRO_END, false);
             DeleteOnEvent deleteOnEvent = new DeleteOnEvent(e, Events.CUTSCENE_INTRO_END);
+            e.AddComponent(deleteOnEvent);
+            e.AddComponent(eventTimer);
+            retVal.Add(e);
+
+            return retVal;
+        }
+
+        private static List<Entity> CutSceneIntroduction_Scene9()
+        {
+            List<Entity> retVal = new List<Entity>();
+
+            Entity e;
+            // setup camera for this scene
+            e = new Entity();
+            retVal.Add(e);
+            e.AddComponent(new EVNTCameraResetOnEvent(10));
+            e.AddComponent(new PositionInformationComponent { Position = new Microsoft.Xna.Framework.Vector3(960.0f, 1080.0f, 0.0f) }); // Set Top of screen
+            Texture2D t = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1);
+            t.SetData(new Color[] { new Color(0.0f, 0.0f, 0.0f, 1.0f) });
+            GxStaticImage blackScreen = new GxStaticImage((PositionInformationComponent)e.GetComponent<PositionInformationComponent>(), t, new Vector2(1920.0f, 1080.0f), t.Bounds, GRAPHICS_LAYER.FRONT3, true);
+            blackScreen.Alpha = 0;
+            e.AddComponent(blackScreen);
+            e.AddComponent(new GxShowOnEvent(blackScreen, 10));
+            e.AddComponent(new GxLinearFadeOutOnEvent(10, blackScreen, 0, 1000));
+            e.AddComponent(new DeleteOnEvent(e, 11));
+
+            // crater, at the left under the embers
+            e = new Entity();
+            retVal.Add(e);
+            Texture2D craterTexture = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene5/crater");
+            PositionInformationComponent craterPos = new PositionInformationComponent { Position = new Vector3(200.0f, 842.0f, 0.0f) };
+            e.AddComponent(craterPos);
+            GxStaticImage crater = new GxStaticImage(craterPos, craterTexture, new Vector2(craterTexture.Width, craterTexture.Height), craterTexture.Bounds, GRAPHICS_LAYER.FRONT1);
+            crater.Alpha = 0;
+            e.AddComponent(crater);
+            e.AddComponent(new GxShowOnEvent(crater, 10));
+            e.AddComponent(new ParticlesOnEvent(10, ParticleEmitterFactory.IntroScene9));
+            e.AddComponent(new DeleteOnEvent(e, 11));
+
+            // Scene 9 delete
+            e = new Entity();
+            EventTimerOnEvent eventTimer = new EventTimerOnEvent(10, 5000, 11, false);
+            DeleteOnEvent deleteOnEvent = new DeleteOnEvent(e, 11);
             e.AddComponent(deleteOnEvent);
             e.AddComponent(eventTimer);
             retVal.Add(e);

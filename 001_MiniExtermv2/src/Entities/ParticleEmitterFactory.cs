@@ -2,14 +2,12 @@ using Microsoft.Xna.Framework;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components.Graphics;
-using MiniExterm_v2.Components.Level;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.Screen;
 using System.Collections.Generic;
 
 using Microsoft.Xna.Framework.Graphics;
-using MiniExterm_v2.Components.Quests;
 using MiniExterm_v2.Components.Triggers;
 
 namespace MiniExterm_v2.Entities

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using MiniExterm_v2.Entities;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm.Core.Graphics.Animation;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm.Core.Utilities;
@@ -60,12 +59,10 @@ namespace MiniExterm_v2.Components.AI
             {
                 InputEngine.RawInputMessage m;
                 if (message.Group == MESSAGE_GROUP.INPUT &&
-                    message.Type == MESSAGE_TYPE.RAW_INPUT_MSG)
+                    message.Type == MESSAGE_TYPE.INPUT_RAW)
                 {
                     m = message as InputEngine.RawInputMessage;
-                    if (((m.states[(int)InputEngine.Action.SELECT] & (int)InputEngine.PressType.Apressed) > 0) ||
-                        ((m.states[(int)InputEngine.Action.CANCEL] & (int)InputEngine.PressType.Apressed) > 0) ||
-                        ((m.states[(int)InputEngine.Action.MENU_CONFIRM] & (int)InputEngine.PressType.Apressed) > 0) ||
+                    if (((m.states[(int)InputEngine.Action.MENU_CONFIRM] & (int)InputEngine.PressType.Apressed) > 0) ||
                         ((m.states[(int)InputEngine.Action.MENU_CANCEL] & (int)InputEngine.PressType.Apressed) > 0))
                     {
                         func(param);

@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using MiniExterm.Core.Graphics;
-using MiniExterm.Core.Graphics.Animation;
 using MiniExterm_v2.Subsystems.AI;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Graphics;

@@ -17,7 +17,7 @@ namespace MiniExterm_v2.Components.Graphics
         private bool triggered;
 
         public GxLinearFadeInOnEvent(int id, IGraphicsComponent c,
-            double startTime, double duration)
+            double startTime, double duration = 0)
         {
             this.component = c;
             this.startTime = startTime;

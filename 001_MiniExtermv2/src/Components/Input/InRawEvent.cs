@@ -18,7 +18,7 @@ namespace MiniExterm_v2.Components.Input
 
         public override void ProcessMessage(IMessage message)
         {
-            if (message.Type == MESSAGE_TYPE.INPUT)
+            if (message.Type == MESSAGE_TYPE.INPUT_RAW)
             {
                 var msg = message as InputEngine.RawInputMessage;
                 if (msg != null)

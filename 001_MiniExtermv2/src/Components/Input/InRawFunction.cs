@@ -26,7 +26,7 @@ namespace MiniExterm_v2.Components.Input
 
         public override void ProcessMessage(IMessage message)
         {
-            if (message.Type == MESSAGE_TYPE.RAW_INPUT_MSG)
+            if (message.Type == MESSAGE_TYPE.INPUT_RAW)
             {
                 InputEngine.RawInputMessage raw = message as InputEngine.RawInputMessage;
                 if (raw != null)

@@ -8,7 +8,6 @@ using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components.Graphics;
-using MiniExterm_v2.Entities.Screens;
 using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Subsystems.GameController.Messages;
 using MiniExterm_v2.Components.NPC;

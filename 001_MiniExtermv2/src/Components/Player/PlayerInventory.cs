@@ -5,7 +5,6 @@ using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.GameController.Messages;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.Graphics.Perspective;
 using MiniExterm_v2.Subsystems.Physics;
 
 namespace MiniExterm_v2.Components.Player

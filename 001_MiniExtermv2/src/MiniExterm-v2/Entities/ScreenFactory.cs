@@ -4,24 +4,18 @@ using MiniExterm_v2.Components.Graphics;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Utilities;
 using Microsoft.Xna.Framework.Input;
-using MiniExterm_v2.Subsystems.Controls;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Components.Input;
 using MiniExterm_v2.Subsystems.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Subsystems.Content;
-using MiniExterm_v2.Subsystems.Physics.Collision;
 using MiniExterm_v2.Subsystems;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components;
-using MiniExterm_v2.Subsystems.GamePlay;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm_v2.Components.Audio;
 using MiniExterm_v2.Components.Triggers;
-using MiniExterm_v2.Components.Helpers;
-using MiniExterm_v2.Components.Effects;
-using MiniExterm_v2.Subsystems.Graphics.Animation;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Components.Physics;
 
@@ -144,11 +138,11 @@ namespace MiniExterm_v2.Entities
             fallingDoorReturn.IsSystemComponent = true;
             door.AddComponent(fallingDoorReturn);
 
-            if (level.Status == LEVEL_STATUS.UNLOCKED)
+            if (level.Status == LevelStatus.UNLOCKED)
             {
                 Texture2D tex = null;
 
-                if (level.Type == LEVEL_TYPE.LEVEL)
+                if (level.Type == LevelType.REGULAR)
                     tex = ContentLoader.Load<Texture2D>(path + "level_unlocked");
                 else
                     tex = ContentLoader.Load<Texture2D>(path + "boss_unlocked");
@@ -168,7 +162,7 @@ namespace MiniExterm_v2.Entities
             {
                 Texture2D tex = null;
 
-                if (level.Type == LEVEL_TYPE.LEVEL)
+                if (level.Type == LevelType.REGULAR)
                     tex = ContentLoader.Load<Texture2D>(path + "level_locked");
                 else
                     tex = ContentLoader.Load<Texture2D>(path + "boss_locked");

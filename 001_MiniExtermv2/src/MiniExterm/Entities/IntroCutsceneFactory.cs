@@ -10,7 +10,7 @@ using MiniExterm_v2.Components.AI;
 
 namespace MiniExterm_v2.Entities
 {
-    public class IntroCutsceneFactory
+    public partial class IntroCutsceneFactory
     {
         #region Scene10
 
@@ -212,6 +212,51 @@ namespace MiniExterm_v2.Entities
 
             lPopupCursorEntity.AddComponent(lTimer);
             _entityContainer.Add(lPopupCursorEntity);
+            #endregion
+
+            return _entityContainer;
+        }
+        #endregion
+
+        #region Scene11
+
+        private static List<Entity> CutSceneIntroduction_Scene11()
+        {
+            List<Entity> _entityContainer = new List<Entity>();
+
+            #region Fade to black
+            Entity _fadeEntity = new Entity();
+
+            PositionInformationComponent lFadePosition = new PositionInformationComponent();
+            lFadePosition.Position = new Vector3(960, 1080, 0);
+            _fadeEntity.AddComponent(lFadePosition);
+
+            Texture2D lTexture2DBlack = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
+            lTexture2DBlack.SetData(new Color[] { new Color(0f, 0f, 0f, 1f) });
+
+            GxStaticImage lGraphicFade = new GxStaticImage(lFadePosition, lTexture2DBlack, new Vector2(1920, 1080), lTexture2DBlack.Bounds, GRAPHICS_LAYER.OVERLAY2, true);
+            lGraphicFade.Alpha = 0;
+            _fadeEntity.AddComponent(lGraphicFade);
+
+            GxLinearFadeInOnEvent lGraphicFadeIn = new GxLinearFadeInOnEvent(12, lGraphicFade, 0, 1000);
+            _fadeEntity.AddComponent(lGraphicFadeIn);
+
+            DeleteOnEvent lFadeDelete = new DeleteOnEvent(_fadeEntity, 13);
+            _fadeEntity.AddComponent(lFadeDelete);
+
+            _entityContainer.Add(_fadeEntity);
+            #endregion
+
+            #region Timer
+            Entity _timerEntity = new Entity();
+
+            EventTimerOnEvent lTimer = new EventTimerOnEvent(12, 1000, 13, false);
+            _timerEntity.AddComponent(lTimer);
+
+            DeleteOnEvent lTimerDelete = new DeleteOnEvent(_timerEntity, 13);
+            _timerEntity.AddComponent(lTimerDelete);
+
+            _entityContainer.Add(_timerEntity);
             #endregion
 
             return _entityContainer;

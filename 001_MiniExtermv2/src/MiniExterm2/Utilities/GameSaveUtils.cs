@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Xna.Framework.Storage;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -11,8 +10,6 @@ namespace MiniExterm_v2.Utilities
 {
     public class GameSaveUtilities
     {
-        public static StorageDevice Device;
-        public static StorageContainer Container;
 
         public static void LoadProfile(IList<object> param)
         {

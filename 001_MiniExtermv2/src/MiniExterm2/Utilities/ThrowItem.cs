@@ -10,6 +10,7 @@ using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm.Core.Utilities;
+using Player = MiniExterm_v2.Components.Player;
 
 namespace MiniExterm_v2.Utilities
 {

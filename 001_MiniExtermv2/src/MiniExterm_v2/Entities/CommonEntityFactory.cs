@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using MiniExterm_v2.Components.Audio;
 using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Utilities;
-using MiniExterm_v2.Entities.Levels;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Components.Input;
@@ -21,7 +19,6 @@ using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Components.Triggers;
-using MiniExterm_v2.Components.Sensors;
 
 namespace MiniExterm_v2.Entities
 {
@@ -34,8 +31,8 @@ namespace MiniExterm_v2.Entities
             #region Components
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-    GraphicsEngine.GAME_WIDTH / 2f,
-    GraphicsEngine.GAME_HEIGHT,
+    GraphicsEngine.VIRTUAL_WIDTH / 2f,
+    GraphicsEngine.VIRTUAL_HEIGHT,
     0);
 
 
@@ -67,8 +64,8 @@ namespace MiniExterm_v2.Entities
 
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -111,8 +108,8 @@ namespace MiniExterm_v2.Entities
 
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -154,8 +151,8 @@ namespace MiniExterm_v2.Entities
             var text = new GxText(
                 new PositionInformationComponent()
                 {
-                    Position = new Vector3(GraphicsEngine.GAME_WIDTH / 2f,
-                        GraphicsEngine.GAME_HEIGHT - 238f,
+                    Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                        GraphicsEngine.VIRTUAL_HEIGHT - 238f,
                         0) + new Vector3(0, 100, 0)
                 },
                 GRAPHICS_LAYER.OVERLAY2,
@@ -182,8 +179,8 @@ namespace MiniExterm_v2.Entities
 
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -227,8 +224,8 @@ namespace MiniExterm_v2.Entities
 
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -271,8 +268,8 @@ namespace MiniExterm_v2.Entities
             #region Components
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -315,8 +312,8 @@ namespace MiniExterm_v2.Entities
 
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2f,
-                GraphicsEngine.GAME_HEIGHT,
+                GraphicsEngine.VIRTUAL_WIDTH / 2f,
+                GraphicsEngine.VIRTUAL_HEIGHT,
                 0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -677,10 +674,10 @@ namespace MiniExterm_v2.Entities
 
             #region Components
             PositionInformationComponent posInfoTop = new PositionInformationComponent();
-            posInfoTop.Position = new Vector3(GraphicsEngine.GAME_WIDTH / 2f, 238f, 0);
+            posInfoTop.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f, 238f, 0);
 
             PositionInformationComponent posInfoBottom = new PositionInformationComponent();
-            posInfoBottom.Position = new Vector3(GraphicsEngine.GAME_WIDTH / 2f, GraphicsEngine.GAME_HEIGHT, 0);
+            posInfoBottom.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f, GraphicsEngine.VIRTUAL_HEIGHT, 0);
 
             Texture2D tex = new Texture2D(
                     GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -827,8 +824,8 @@ namespace MiniExterm_v2.Entities
             #region Components
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-    GraphicsEngine.GAME_WIDTH / 2f,
-    GraphicsEngine.GAME_HEIGHT,
+    GraphicsEngine.VIRTUAL_WIDTH / 2f,
+    GraphicsEngine.VIRTUAL_HEIGHT,
     0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -861,8 +858,8 @@ namespace MiniExterm_v2.Entities
             #region Components
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-    GraphicsEngine.GAME_WIDTH / 2f,
-    GraphicsEngine.GAME_HEIGHT,
+    GraphicsEngine.VIRTUAL_WIDTH / 2f,
+    GraphicsEngine.VIRTUAL_HEIGHT,
     0);
 
             Texture2D tex = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
@@ -901,7 +898,7 @@ namespace MiniExterm_v2.Entities
             Texture2D texBackground = ContentLoader.Load<Texture2D>("Screens/Levels/Common/EndSequence/bg_v1");
             PositionInformationComponent posInfo = new PositionInformationComponent();
             posInfo.Position = new Vector3(
-                GraphicsEngine.GAME_WIDTH / 2, (GraphicsEngine.GAME_HEIGHT / 2) + texBackground.Height, 0);
+                GraphicsEngine.VIRTUAL_WIDTH / 2, (GraphicsEngine.VIRTUAL_HEIGHT / 2) + texBackground.Height, 0);
             endBanner.AddComponent(posInfo);
             GxStaticImage background = new GxStaticImage(
                 posInfo, texBackground,
@@ -941,7 +938,7 @@ namespace MiniExterm_v2.Entities
             int combinedWidth = texImage.Width + texWords.Width;
 
             PositionInformationComponent wordsPos = new PositionInformationComponent();
-            wordsPos.Position = new Vector3(GraphicsEngine.GAME_WIDTH + (texWords.Width / 2),
+            wordsPos.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH + (texWords.Width / 2),
                 posInfo.Position.Y - (texBackground.Height / 2) + (texWords.Height / 2), 0);
 
             endBanner.AddComponent(wordsPos);
@@ -957,7 +954,7 @@ namespace MiniExterm_v2.Entities
                     endBanner,
                     wordsPos,
                     wordsPos.Position,
-                    new Vector3((GraphicsEngine.GAME_WIDTH / 2) + (combinedWidth / 2) - (texWords.Width / 2),
+                    new Vector3((GraphicsEngine.VIRTUAL_WIDTH / 2) + (combinedWidth / 2) - (texWords.Width / 2),
                         wordsPos.Position.Y, 0),
                     0,
                     SPEED,
@@ -988,7 +985,7 @@ namespace MiniExterm_v2.Entities
                     endBanner,
                     imagePos,
                     imagePos.Position,
-                    new Vector3((GraphicsEngine.GAME_WIDTH / 2) - (combinedWidth / 2) + (texImage.Width / 2),
+                    new Vector3((GraphicsEngine.VIRTUAL_WIDTH / 2) - (combinedWidth / 2) + (texImage.Width / 2),
                         imagePos.Position.Y, 0),
                     0,
                     SPEED,
@@ -1006,7 +1003,9 @@ namespace MiniExterm_v2.Entities
                 GraphicsEngine.camera.posInfo.Position,
                 GraphicsEngine.camera.posInfo.Position + new Vector3(0, 175f, 0),
                 0,
-                500
+                500,
+                false,
+                false
                 );
             camMove.IsSystemComponent = true;
 

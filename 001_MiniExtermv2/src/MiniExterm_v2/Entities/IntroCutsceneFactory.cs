@@ -7,12 +7,10 @@ using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.Content;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Components.AI;
-using MiniExterm_v2.Subsystems.Graphics.Particles;
-using MiniExterm.Subsystems.Sound;
 
 namespace MiniExterm_v2.Entities
 {
-    public class IntroCutsceneFactory
+    public partial class IntroCutsceneFactory
     {
         private static List<Entity> CutSceneIntroduction_Scene6()
         {

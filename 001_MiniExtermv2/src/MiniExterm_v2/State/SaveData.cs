@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
-using MiniExterm_v2.Components.WorldUI;
 using MiniExterm_v2.Factories;
-using MiniExterm_v2.Subsystems.UserInterface;
 using System.Linq;
 
 namespace MiniExterm_v2.State

@@ -3,32 +3,16 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Components;
-using MiniExterm_v2.Components.Rendering;
-using MiniExterm_v2.Components.Collectibles;
-using MiniExterm_v2.Components.Controllers;
-using MiniExterm_v2.Components.Hitpoints;
-using MiniExterm_v2.Components.Item;
-using MiniExterm_v2.Components.Items;
-using MiniExterm_v2.Components.Particle;
 using MiniExterm_v2.Components.Physics;
-using MiniExterm_v2.Components.Physics.Bounding;
 using MiniExterm_v2.Components.Triggers;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.Graphics.Primitives;
 using MiniExterm_v2.Subsystems.Graphics.UI;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.Content;
 using Microsoft.Xna.Framework.Input;
-using MiniExterm_v2.Components.Animation;
-using MiniExterm_v2.Components.Pickups;
-using MiniExterm_v2.Components.PickupThrows;
-using MiniExterm_v2.Components.Characters;
-using MiniExterm_v2.Components.Characters.NPC;
-using MiniExterm_v2.Subsystems.Physics.Map;
 using MiniExterm_v2.Factories;
 using MiniExterm_v2.Components.Audio;
 using MiniExterm_v2.Subsystems.Audio;
-using MiniExterm_v2.Components.Characters.NPC.Buggies;
 using MiniExterm_v2_Content.Readers.NavMesh;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.GameController;
@@ -125,14 +109,14 @@ namespace MiniExterm_v2.Entities
             switch (zoneName.Zone)
             {
                 case ZoneInfo.ZoneNames.LivingRoom:
-                    if (level.Type == LevelType.NORMAL)
+                    if (level.Type == LevelType.REGULAR)
 
                         ambient = new AudioBackground(pic, AudioManager.GetCue("LivingRoomTheme"), 0);
                     else
                         ambient = new AudioBackground(pic, AudioManager.GetCue("BossGeneralBg"), 0);
                     break;
                 case ZoneInfo.ZoneNames.Bedroom:
-                    if (level.Type == LevelType.NORMAL)
+                    if (level.Type == LevelType.REGULAR)
 
                         ambient = new AudioBackground(pic, AudioManager.GetCue("LivingRoomTheme"), 0);
                     else

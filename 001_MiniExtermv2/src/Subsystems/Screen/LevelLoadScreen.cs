@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using MiniExterm_v2.Entities.Screens;
 using MiniExterm_v2.Entities;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.GameController;

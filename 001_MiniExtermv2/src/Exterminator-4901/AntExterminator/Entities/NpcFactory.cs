@@ -4,7 +4,6 @@ using MiniExterm_v2.Subsystems.Graphics;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems;
 using MiniExterm_v2.Components.Physics;
-using MiniExterm_v2.Subsystems.Inputs;
 using MiniExterm_v2.Components.Graphics;
 using Microsoft.Xna.Framework.Input;
 using MiniExterm_v2.Subsystems.Content;

@@ -41,7 +41,7 @@ namespace MiniExterm_v2.Factories.Cutscenes
             PositionInformationComponent skipMessagePosition = new PositionInformationComponent();
             skipMessagePosition.Position = new Vector3(960, 1080, 0);
             skipMessageEntity.AddComponent(skipMessagePosition);
-            InRawChangeScreen skipMessageInput = new InRawChangeScreen(InputEngine.Action.Ok, new DemoEndScreen(results));
+            InRawChangeScreen skipMessageInput = new InRawChangeScreen(InputEngine.Action.MENU_CONFIRM, new DemoEndScreen(results));
             skipMessageEntity.AddComponent(skipMessageInput);
             tmp.Add(skipMessageEntity);
 

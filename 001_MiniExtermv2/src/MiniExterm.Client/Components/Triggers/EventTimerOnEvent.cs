@@ -18,7 +18,7 @@ namespace MiniExterm_v2.Components.Triggers
         int startId;
         bool reset;
 
-        public EventTimerOnEvent(int startTriggerId, double delayMilliseconds, int emitTriggerId, bool reset)
+        public EventTimerOnEvent(int startTriggerId, double delayMilliseconds, int emitTriggerId, bool reset = false)
         {
             elapsed = 0;
             duration = delayMilliseconds;

@@ -18,7 +18,6 @@ using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components.Audio;
-using MiniExterm_v2.Components.Effects;
 using MiniExterm_v2.Components.Triggers;
 using MiniExterm_v2.Components.Player;
 using MiniExterm_v2.Subsystems.Content;

@@ -1,6 +1,4 @@
 using MiniExterm_v2.Entities;
-using MiniExterm_v2.Sprites;
-using MiniExterm_v2.Models;
 using MiniExterm_v2.Factories;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Components;
@@ -9,8 +7,6 @@ using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Utilities;
-using MiniExterm_v2.Controls;
-using MiniExterm_v2.Components.AI.StateMachines;
 
 namespace MiniExterm_v2.Subsystems.Screen
 {

@@ -19,7 +19,7 @@ namespace MiniExterm_v2.Utilities
             BoundingBox fromBox;
             BoundingSphere fromSphere;
 
-            if (start.PxType == PhysicsType.Box)
+            if (start.PxType == PXType.Box)
                 fromBox = (((BoundingBoxContainer)(start.GetBounds())).bounds);
             else
                 fromSphere = ((BoundingSphereContainer)(start.GetBounds())).bounds;

@@ -4,12 +4,10 @@ using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components.Audio;
 using MiniExterm_v2.Components.Graphics;
-using MiniExterm_v2.Components.Graphics.Lighting;
 using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.Particles;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.GameController;
 

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using MiniExterm_v2.Components.Animation;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Graphics;

@@ -242,7 +242,7 @@ namespace MiniExterm_v2.Components.AI {
             PlayerProgressState.SetState(Data, saveNum);
 
             Entity newGame = new Entity();
-            TimerChangeScreen timerScreen = new TimerChangeScreen(new ZoneSelectScreen(), 1000);
+            TimerChangeScreen timerScreen = new TimerChangeScreen(new ZoneSelectScreen(null), 1000);
             newGame.AddComponent(timerScreen);
             ScreenManager.currentScreen.AddEntity(newGame);
             ScreenManager.currentScreen.AddEntity(CommonEntityFactory.FadeToColor(250, 500, Color.Black));

@@ -69,5 +69,7 @@ namespace MiniExterm_v2.Components.AI
                 current++;
             }
         }
+
+        public override void ProcessMessage(IMessage message) { }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 
 using MiniExterm_v2.Subsystems.Physics;
-using MiniExterm_v2.Subsystems.Collision;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Graphics;
@@ -53,7 +52,7 @@ namespace MiniExterm_v2.Components.AI {
         }
 
         public override void ProcessMessage(IMessage message) {
-            if (message.Type == MESSAGE_TYPE.RAW_INPUT) { // We get the message we want
+            if (message.Type == MESSAGE_TYPE.INPUT_RAW) { // We get the message we want
                 var raw_message = message as InputEngine.RawInputMessage;
                 for (int i = 0; i < raw_message.states.Length; i++) {
                     if (raw_message.states[i] > 0) {

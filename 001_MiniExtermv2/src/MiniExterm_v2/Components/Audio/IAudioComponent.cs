@@ -2,7 +2,6 @@ using MiniExterm_v2.Subsystems.GameController;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using MiniExterm_v2.Subsystems.Audio;
-using MiniExterm_v2.Utility;
 
 namespace MiniExterm_v2.Components.Audio
 {

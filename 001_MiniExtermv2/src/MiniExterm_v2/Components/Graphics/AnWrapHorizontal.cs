@@ -7,8 +7,6 @@ using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Entities;
-using MiniExterm_v2.Subsystems.Collision;
-using MiniExterm_v2.Components.Animation;
 
 namespace MiniExterm_v2.Components.Graphics {
     public class AnWrapHorizontal : IGraphicsComponent {
@@ -18,7 +16,7 @@ namespace MiniExterm_v2.Components.Graphics {
         public bool ReverseDirection { get; set; }
         public int elapsed;
 
-        public AnWrapHorizontal(PositionInformationComponent posInfo, Texture2D image, Vector2 size, GRAPHICS_LAYER layer, Vector2 offset, int wrapTime)
+        public AnWrapHorizontal(PositionInformationComponent posInfo, Texture2D image, Vector2 size, GRAPHICS_LAYER layer, Vector2 offset = default(Vector2), int wrapTime = 2000)
             : base(posInfo, layer) {
             this.image = image;
             Offset = offset;

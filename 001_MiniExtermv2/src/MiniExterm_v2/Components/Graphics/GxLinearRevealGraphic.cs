@@ -102,5 +102,7 @@ namespace MiniExterm_v2.Components.Graphics
                                             (int)curr.X, (int)curr.Y);
             }
         }
+
+        public override void ProcessMessage(IMessage message) { }
     }
 }

@@ -86,7 +86,7 @@ namespace MiniExterm_v2.Components.NPC
 
         public override void ProcessMessage(IMessage message)
         {
-            ProcessMessage(message, NpcAnimation.Cast);
+            ProcessMessage(message, Constants.NpcConstants.FireAntDamage);
         }
     }
 }

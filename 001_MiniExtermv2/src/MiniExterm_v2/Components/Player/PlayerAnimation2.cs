@@ -3,13 +3,11 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm_v2.Enumerations;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Subsystems.AI;
 #endregion
@@ -103,7 +101,7 @@ namespace MiniExterm_v2.Components.Player
             AnAnimation2.Frame current = animationFrames[anim][currFrame];
 
             //update state if applicable
-            if (state.moveState == PlayerState.MoveState.NONE ||
+            if (state.moveState == PlayerState.MoveState.MOVING ||
                 state.action == PlayerState.Action.THROW ||
                 state.action == PlayerState.Action.SWAT ||
                 state.action == PlayerState.Action.PICK_UP ||
@@ -136,7 +134,7 @@ namespace MiniExterm_v2.Components.Player
 
                     if (currFrame >= animationFrames[anim].Length)
                     {
-                        if (state.moveState == PlayerState.MoveState.NONE ||
+                        if (state.moveState == PlayerState.MoveState.MOVING ||
                             state.action == PlayerState.Action.WINNING ||
                             state.action == PlayerState.Action.DYING ||
                             state.action == PlayerState.Action.TIME_EXPIRED_SEQUENCE)

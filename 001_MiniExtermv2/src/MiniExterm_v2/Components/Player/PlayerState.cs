@@ -4,11 +4,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.Graphics.Animation;
-using MiniExterm_v2.Utility;
 using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Entities;
-using MiniExterm_v2.Components.NPM;
 using MiniExterm_v2.Subsystems.Audio;
 
 namespace MiniExterm_v2.Components.Player

@@ -19,13 +19,13 @@ namespace MiniExterm_v2.Components.Triggers
         public override void Register()
         {
             base.Register();
-            GameController.GameController.RegisterComponent(this, MESSAGE_GROUP.TRIGGERS);
+            GameController.RegisterComponent(this, MESSAGE_GROUP.TRIGGERS);
         }
 
         public override void UnRegister()
         {
             base.UnRegister();
-            GameController.GameController.UnRegister(this);
+            GameController.UnRegister(this);
         }
 
         public override void ProcessMessage(IMessage message)

@@ -9,9 +9,8 @@ using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Components.Input;
 using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Components.Audio;
-using MiniExterm_v2.Subsystems.Screen.ResultsScreen;
+using static MiniExterm_v2.Subsystems.Screen.ResultsScreen;
 using MiniExterm_v2.Subsystems.Content;
-using MiniExterm_v2.Subsystems.Event;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.Audio;
 

@@ -1,11 +1,9 @@
 using MiniExterm_v2.Entities;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.InputModule;
 using MiniExterm_v2.Subsystems.GameController;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems.Physics;
-using MiniExterm_v2.Subsystems.Profiles;
 using Microsoft.Xna.Framework.Input;
 
 namespace MiniExterm_v2.Subsystems.Screen

@@ -17,7 +17,6 @@ namespace MiniExterm_v2.Entities {
     using MiniExterm_v2.Components;
     using MiniExterm_v2.Components.Triggers;
     using MiniExterm_v2.Components.Audio;
-    using MiniExterm_v2_Content.Readers;
     using MiniExterm_v2.Subsystems;
     using MiniExterm_v2.Subsystems.GameController;
     using MiniExterm_v2.State;
@@ -160,7 +159,7 @@ namespace MiniExterm_v2.Entities {
             screen.AddComponent(secondsremaining);
             //end constant stuff
 
-            if (level.Type == LevelType.NORMAL) {
+            if (level.Type == LevelType.REGULAR) {
                 var npckm = new GxText(postc, GRAPHICS_LAYER.FRONT1, "Exterminate at least:",
                     new Rectangle(-bg.Width / 2 + 1163 + 150, -450, 315, 85), Color.Black,
                     false, true, true, true);
@@ -250,7 +249,7 @@ namespace MiniExterm_v2.Entities {
 
             //start
             FunctionOnInput ff = null;
-            if (zone.Zone == ZONE.LIVINGROOM && level.Type == LevelType.BOSS)
+            if (zone.Zone == ZoneInfo.ZoneNames.LivingRoom && level.Type == LevelType.BOSS)
             {
                 ff =
                    new FunctionOnInput(LevelLoadContinueFunction, new List<object>() { new CutScene(CUTSCENE.LIVINGROOM_BOSS) });

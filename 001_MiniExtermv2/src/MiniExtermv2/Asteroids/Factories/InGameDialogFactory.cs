@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MiniExterm_v2.Entities;
 using MiniExterm_v2.Subsystems.Content;
-using MiniExterm_v2.Components.Location;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.Graphics;
@@ -10,12 +9,8 @@ using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Components.Triggers;
 using Microsoft.Xna.Framework.Input;
 using MiniExterm_v2.Subsystems;
-using MiniExterm_v2.Screens;
-using MiniExterm_v2.Components.Movement;
 using MiniExterm_v2.Components.AI;
-using MiniExterm_v2.Components.Movement.Waypoint;
 using MiniExterm_v2.Subsystems.Screen;
-using MiniExterm_v2.Subsystems.Box2D;
 
 namespace MiniExterm_v2.Factories
 {

@@ -5,7 +5,6 @@ using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm_v2.Subsystems.Particles;
 
 namespace MiniExterm_v2.Components.Triggers
 {

@@ -113,33 +113,33 @@ namespace MiniExterm_v2.Components.AI
 
             ZoneSaveInfo latestZoneSave = null;
             int latestLevel = 1;
-            if (Data.LivingRoom.State == SaveData.StateInfo.STARTED)
+            if (Data.LivingRoom.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.LivingRoom;
             }
-            if (Data.Bedroom.State == SaveData.StateInfo.STARTED)
+            if (Data.Bedroom.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.Bedroom;
             }
-            if (Data.Kitchen.State == SaveData.StateInfo.STARTED)
+            if (Data.Kitchen.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.Kitchen;
             }
-            if (Data.Bathroom.State == SaveData.StateInfo.STARTED)
+            if (Data.Bathroom.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.Bathroom;
             }
-            if (Data.Garden.State == SaveData.StateInfo.STARTED)
+            if (Data.Garden.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.Garden;
             }
-            if (Data.Garage.State == SaveData.StateInfo.STARTED)
+            if (Data.Garage.State == ZoneStatus.UNLOCKED)
             {
                 latestZoneSave = Data.Garage;
             }
             for(int i = 0; i < latestZoneSave.Levels.Count(); i++)
             {
-                if(latestZoneSave.Levels[i].State == SaveData.StateInfo.STARTED)
+                if(latestZoneSave.Levels[i].State == LevelStatus.UNLOCKED)
                 {
                     latestLevel = i + 1;
                 }

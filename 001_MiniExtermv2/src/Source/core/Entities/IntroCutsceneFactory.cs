@@ -3,10 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.AI;
-using MiniExterm_v2.Components.Geometry;
 using MiniExterm_v2.Components.Graphics;
-using MiniExterm_v2.Components.Shooter;
-using MiniExterm_v2.Components.Time;
 using MiniExterm_v2.Components.Triggers;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Components.Input;
@@ -174,6 +171,97 @@ namespace MiniExterm_v2.Entities
             EventTimerOnEvent eto = new EventTimerOnEvent(5, 5000, 6, false);
 
             DeleteOnEvent deleteTimer = new DeleteOnEvent(timer, 6);
+
+            timer.AddComponent(deleteTimer);
+            timer.AddComponent(eto);
+
+            construct.Add(timer);
+            #endregion
+
+            return construct;
+        }
+
+        private static List<Entity> CutSceneIntroduction_Scene5()
+        {
+            List<Entity> construct = new List<Entity>();
+
+            #region Flash Background
+            Entity flash_bg = new Entity();
+
+            PositionInformationComponent posFlash = new PositionInformationComponent();
+            posFlash.Position = new Vector3(960, 1080, 0);
+
+            Texture2D flash_texture = new Texture2D(Subsystems.Graphics.GraphicsEngine.graphics.GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
+            flash_texture.SetData(new Color[] { new Color(1f, 1f, 1f, 1f) });
+            GxStaticImage flsh = new GxStaticImage(posFlash, flash_texture, new Vector2(1920, 1080), flash_texture.Bounds, GRAPHICS_LAYER.FRONT3, true);
+            flsh.Alpha = 0f;
+
+            GxShowOnEvent showFlash = new GxShowOnEvent(flsh, 6);
+            GxLinearFadeOutOnEvent gfo = new GxLinearFadeOutOnEvent(6, flsh, 0, 1000);
+
+            DeleteOnEvent deleteEvFlash = new DeleteOnEvent(flash_bg, 7);
+
+            flash_bg.AddComponent(showFlash);
+            flash_bg.AddComponent(deleteEvFlash);
+            flash_bg.AddComponent(gfo);
+            flash_bg.AddComponent(posFlash);
+            flash_bg.AddComponent(flsh);
+
+            construct.Add(flash_bg);
+            #endregion
+
+            #region Back background
+            Entity bg = new Entity();
+
+            PositionInformationComponent posbg = new PositionInformationComponent();
+            posbg.Position = new Vector3(960, 842, 0);
+
+            Texture2D backbg = Subsystems.Content.ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/bg");
+            GxStaticImage gsi_backbg = new GxStaticImage(posbg, backbg, new Vector2(backbg.Width, backbg.Height), backbg.Bounds, GRAPHICS_LAYER.BACK2);
+            gsi_backbg.Alpha = 0f;
+
+            GxShowOnEvent showbg = new GxShowOnEvent(gsi_backbg, 6);
+
+            DeleteOnEvent deleteBg = new DeleteOnEvent(bg, 7);
+
+            bg.AddComponent(showbg);
+            bg.AddComponent(deleteBg);
+            bg.AddComponent(posbg);
+            bg.AddComponent(gsi_backbg);
+
+            construct.Add(bg);
+            #endregion
+
+            #region Crater
+            Entity cr = new Entity();
+
+            PositionInformationComponent poscr = new PositionInformationComponent();
+            poscr.Position = new Vector3(935, 842, 0);
+
+            Texture2D crater = Subsystems.Content.ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene5/crater");
+            GxStaticImage gsi_crater = new GxStaticImage(poscr, crater, new Vector2(crater.Width, crater.Height), crater.Bounds, GRAPHICS_LAYER.FRONT1);
+            gsi_crater.Alpha = 0f;
+
+            GxShowOnEvent showcr = new GxShowOnEvent(gsi_crater, 6);
+
+            ParticlesOnEvent partcr = new ParticlesOnEvent(6, ParticleEmitterFactory.IntroScene5);
+
+            DeleteOnEvent deletecr = new DeleteOnEvent(cr, 7);
+
+            cr.AddComponent(showcr);
+            cr.AddComponent(partcr);
+            cr.AddComponent(deletecr);
+            cr.AddComponent(poscr);
+            cr.AddComponent(gsi_crater);
+
+            construct.Add(cr);
+            #endregion
+
+            #region Timer
+            Entity timer = new Entity();
+            EventTimerOnEvent eto = new EventTimerOnEvent(6, 5000, 7, false);
+
+            DeleteOnEvent deleteTimer = new DeleteOnEvent(timer, 7);
 
             timer.AddComponent(deleteTimer);
             timer.AddComponent(eto);

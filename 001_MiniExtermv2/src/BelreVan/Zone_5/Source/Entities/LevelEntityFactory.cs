@@ -9,7 +9,6 @@ using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Components.Input;
 using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Components.Triggers;
-using MiniExterm_v2.Screens.Levels.Zone5.Level6;
 using MiniExterm_v2.Subsystems;
 using MiniExterm_v2.Subsystems.AI;
 using MiniExterm_v2.Subsystems.Audio;
@@ -22,7 +21,6 @@ using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Utilities;
 using MiniExterm_v2.State;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Content;
 using MiniExterm_v2.Components.Player;
 
@@ -292,8 +290,8 @@ namespace MiniExterm_v2.Entities
                 new BoundingSphere(Vector3.Zero, 3f * 24f),
                 EndSequence, 
                 param: null, 
-                objectTypes: new List<PXObjectType>() { PXObjectType.Player },
-                onlyOnce:true);
+                actors: new List<PXObjectType>() { PXObjectType.Player },
+                oneShot:true);
             e.AddComponent(endLevel);
 
             return e;
@@ -364,8 +362,8 @@ namespace MiniExterm_v2.Entities
                 new Vector3(0, -50, 0) + p.Position,
                 0,
                 1500,
-                overshoot: false,
-                snapToWaypoints: true);
+                oscillate: false,
+                dispose: true);
             comp.IsSystemComponent = true;
             e.AddComponent(comp);
             TimerDelete tD = new TimerDelete(e, 1250);
@@ -442,8 +440,8 @@ namespace MiniExterm_v2.Entities
                         0),
                     5500,
                     500,
-                    overshoot: false,
-                    snapToWaypoints: false);
+                    oscillate: false,
+                    dispose: false);
                 linTop.IsSystemComponent = true;
                 e.AddComponent(linTop);
 
@@ -483,8 +481,8 @@ namespace MiniExterm_v2.Entities
                         0),
                     5500,
                     500,
-                    overshoot: false,
-                    snapToWaypoints: false);
+                    oscillate: false,
+                    dispose: false);
                 linTop.IsSystemComponent = true;
                 e.AddComponent(linTop);
 
@@ -526,8 +524,8 @@ namespace MiniExterm_v2.Entities
                         0),
                     5500,
                     500,
-                    overshoot: false,
-                    snapToWaypoints: false);
+                    oscillate: false,
+                    dispose: false);
                 linTop.IsSystemComponent = true;
                 e.AddComponent(linTop);
 
@@ -566,8 +564,8 @@ namespace MiniExterm_v2.Entities
                         0),
                     5500,
                     500,
-                    overshoot: false,
-                    snapToWaypoints: false);
+                    oscillate: false,
+                    dispose: false);
                 linTop.IsSystemComponent = true;
                 e.AddComponent(linTop);
 
@@ -875,7 +873,7 @@ namespace MiniExterm_v2.Entities
                 e.AddComponent(dom);
                 }
 
-                e.AddComponent(new InRawFunction(InputEngine.Action.Pause,
+                e.AddComponent(new InRawFunction(InputEngine.Action.PAUSE,
                     new InRawFunction.OnPress(resumeGame),
                     null));
 

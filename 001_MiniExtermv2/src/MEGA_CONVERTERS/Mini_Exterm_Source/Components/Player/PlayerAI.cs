@@ -11,7 +11,6 @@ using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Components.Input;
-using MiniExterm_v2.Management;
 using MiniExterm_v2.Subsystems.GameController.Messages;
 using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Subsystems.AI;

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using MiniExterm_v2.Components.Graphics;
-using MiniExterm_v2.Components.GUI;
 using MiniExterm_v2.Subsystems.Audio;
 using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Subsystems.GameController;

@@ -23,7 +23,7 @@ namespace MiniExterm_v2.Components.AI
         bool triggered;
         int eventId;
 
-        public EventLinearMovement(Entity e, int eventId, PositionInformationComponent c, Vector3 start, Vector3 end, double startTime, double milliseconds, bool oscillate, bool dispose)
+        public EventLinearMovement(Entity e, int eventId, PositionInformationComponent c, Vector3 start, Vector3 end, double startTime, double milliseconds, bool oscillate = false, bool dispose = false)
         {
             posInfo = c;
             duration = milliseconds;

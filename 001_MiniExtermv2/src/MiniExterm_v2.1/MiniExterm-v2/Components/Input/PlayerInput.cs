@@ -10,6 +10,7 @@ using MiniExterm_v2.Components.Player;
 using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Subsystems;
 using MiniExterm_v2.Components.Audio;
+using MiniExterm_v2.Components.AI;
 
 namespace MiniExterm_v2.Components.Input
 {
@@ -83,7 +84,7 @@ namespace MiniExterm_v2.Components.Input
 
         public override void ProcessMessage(IMessage message)
         {
-            if (message.Type == MESSAGE_TYPE.RAW_INPUT)
+            if (message.Type == MESSAGE_TYPE.INPUT_RAW)
             {
                 InputEngine.RawInputMessage m = message as InputEngine.RawInputMessage;
                 if (m != null)
@@ -102,7 +103,7 @@ namespace MiniExterm_v2.Components.Input
                     {
                         if ((m.states[CONTROLS.A] & 1) > 0)
                         {
-                            if (state.action == PlayerState.Action.FREE && state.selected == PlayerState.SelectedAction.NONE)
+                            if (state.action == PlayerState.Action.NONE && state.selected == PlayerState.SelectedAction.HAND)
                             {
                                 //determine if within range of an object that can be interacted with
                                 List<PXObjectType> types = new List<PXObjectType>{
@@ -147,7 +148,7 @@ namespace MiniExterm_v2.Components.Input
                         }
                         if ((m.states[CONTROLS.DPAD_LEFT] & 1) > 0)
                         {
-                            if (state.selected > PlayerState.SelectedAction.NONE)
+                            if (state.selected > PlayerState.SelectedAction.HAND)
                             {
                                 state.selected--;
                             }

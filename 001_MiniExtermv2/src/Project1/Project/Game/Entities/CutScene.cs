@@ -2,13 +2,10 @@ using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Components.Triggers;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Subsystems.Actors;
 using MiniExterm_v2.Components.Input;
-using MiniExterm_v2.Subsystems.Gui;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Utilities;
 using System.Xml.Serialization;
-using MiniExterm_v2.Subsystems.Profiles;
 using MiniExterm_v2.Subsystems.Screen;
 
 namespace MiniExterm_v2.Entities
@@ -28,5 +25,12 @@ namespace MiniExterm_v2.Entities
         Scene10,
         Scene11,
         End,
+    }
+
+    /// <summary>Trigger ids of the new game cutscene: the same numbers as CutSceneTriggers</summary>
+    enum CUTSCENE_LIST
+    {
+        SCENE_6 = CutSceneTriggers.Scene6,
+        CUTSCENE_END = CutSceneTriggers.End,
     }
 }

@@ -3,24 +3,20 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Entities;
 using MiniExterm_v2.Components;
-using MiniExterm_v2.Components.Animation;
 using MiniExterm_v2.Components.Audio;
-using MiniExterm_v2.Components.Effects;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Components.Triggers;
 using MiniExterm_v2.Components.NPC;
 using MiniExterm_v2.Components.Physics;
 using MiniExterm_v2.Subsystems.Content;
 using MiniExterm_v2.Components.AI;
-using MiniExterm_v2.Entities.State;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Graphics;
-using MiniExterm_v2.Components.Debug;
 
 namespace MiniExterm_v2.Factories
 {
-    public class NewGameCutsceneFactory
+    public partial class NewGameCutsceneFactory
     {
         private static List<Entity> Scene9()
         {

@@ -1,4 +1,5 @@
 using System;
+using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Subsystems.GameController;
 using Microsoft.Xna.Framework;
 
@@ -138,5 +139,7 @@ namespace MiniExterm_v2.Components.Graphics
                 UnRegister();
             }
         }
+
+        public override void ProcessMessage(IMessage message) { }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm_v2.Entities.State;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Entities;
 using MiniExterm_v2.Components.Graphics;

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm_v2.Entities.State;
 using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Entities;
 

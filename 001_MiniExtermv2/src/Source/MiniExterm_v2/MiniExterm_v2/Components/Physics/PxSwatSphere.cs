@@ -51,7 +51,7 @@ namespace MiniExterm_v2.Components.Physics
         public override bool CollidesWith(IPhysicsComponent c)
         {
             Boolean collide = false;
-            if (c.PxType == PXType.AABB)
+            if (c.PxType == PXType.Box)
             {
                 collide = ((BoundingSphereContainer)(GetBounds())).bounds.Intersects(((BoundingBoxContainer)(c.GetBounds())).bounds);
             }
