@@ -1,35 +1,61 @@
-using MiniExterm_v2;
+using Microsoft.Xna.Framework;
+using MiniExterm_v2.Components;
+using MiniExterm_v2.Components.Triggers;
+using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Screen;
 
 namespace MiniExtermV2.Tests;
 
-/// <summary>One running game for the whole test run, stepped frame by frame.</summary>
+/// <summary>The game, with its own Update and Draw run frame by frame on game time.</summary>
+public class SteppedGame : MiniExterm_v2.MiniExtermV2
+{
+    private TimeSpan total;
+
+    // A small back buffer, unsynchronised: the game scales its 1920x1080 virtual screen to it
+    public SteppedGame()
+    {
+        MiniExterm_v2.Subsystems.Graphics.GraphicsEngine.graphics.PreferredBackBufferWidth = 480;
+        MiniExterm_v2.Subsystems.Graphics.GraphicsEngine.graphics.PreferredBackBufferHeight = 270;
+        MiniExterm_v2.Subsystems.Graphics.GraphicsEngine.graphics.SynchronizeWithVerticalRetrace = false;
+    }
+
+    private int frames;
+
+    /// <summary>Updates one frame; every tenth frame is also drawn and shown (software rendering is slow).</summary>
+    public void Step(TimeSpan elapsed)
+    {
+        total += elapsed;
+        GameTime time = new GameTime(total, elapsed);
+        Update(time);
+        if (++frames % 10 == 0)
+        {
+            Draw(time);
+            EndDraw();
+        }
+    }
+}
+
+/// <summary>One running game for the whole test run.</summary>
 public sealed class GameFixture : IDisposable
 {
-    public MiniExterm_v2.MiniExtermV2 Game { get; }
+    public SteppedGame Game { get; }
 
     /// <summary>The screen shown after the first frame.</summary>
     public GameScreen StartScreen { get; }
 
     public GameFixture()
     {
-        Game = new MiniExterm_v2.MiniExtermV2();
+        Game = new SteppedGame();
         MiniExterm_v2.MiniExtermV2.Self = Game;
         Game.RunOneFrame();
         StartScreen = ScreenManager.currentScreen;
     }
 
-    /// <summary>Runs the game for about this many milliseconds of game time, one update of 16 ms a frame.</summary>
+    /// <summary>Runs the game for this many milliseconds of game time, 16 ms a frame.</summary>
     public void Run(int milliseconds)
     {
         for (int elapsed = 0; elapsed < milliseconds; elapsed += 16)
-            Frame();
-    }
-
-    private void Frame()
-    {
-        Game.ResetElapsedTime();
-        Game.RunOneFrame();
+            Game.Step(TimeSpan.FromMilliseconds(16));
     }
 
     /// <summary>Shows a screen the way the screen manager changes screens, dropping all that came before.</summary>
@@ -37,10 +63,38 @@ public sealed class GameFixture : IDisposable
     {
         ScreenManager.ClearAllListsAndEntities = true;
         ScreenManager.nextScreen = screen;
-        Frame();
+        Run(16);
     }
 
     public void Dispose() => Game.Dispose();
+}
+
+/// <summary>Records the trigger ids the game sends while it is registered.</summary>
+public sealed class TriggerRecorder : IComponent, IDisposable
+{
+    public List<int> Ids { get; } = new();
+
+    public TriggerRecorder() { Register(); }
+
+    public override void Register()
+    {
+        base.Register();
+        GameController.RegisterComponent(this, MESSAGE_GROUP.TRIGGERS);
+    }
+
+    public override void UnRegister()
+    {
+        base.UnRegister();
+        GameController.UnRegister(this);
+    }
+
+    public override void ProcessMessage(IMessage message)
+    {
+        if (message is TriggerEventMessage trigger)
+            Ids.Add(trigger.ID);
+    }
+
+    public void Dispose() => UnRegister();
 }
 
 [CollectionDefinition("Game")]

@@ -16,7 +16,6 @@ public class StartTests(GameFixture game)
     public void TheGameOpensOnTheCopyrightScreenWithItsTextsCursorAndContinueButton()
     {
         Assert.IsType<CopyrightScreen>(game.StartScreen);
-        Assert.Equal((1920, 1080), (game.Game.GraphicsDevice.Viewport.Width, game.Game.GraphicsDevice.Viewport.Height));
 
         game.Show(new CopyrightScreen());
         GxText button = Drawn<GxText>(GRAPHICS_LAYER.OVERLAY3).Single(t => t.Text == "Continue");

@@ -477,7 +477,7 @@ namespace MiniExterm_v2.Entities
             Texture2D logoImage = ContentLoader.Load<Texture2D>("Screens/IntroScreen/company_logo_screen_v2");
 
             GxStaticImage titleLogo = new GxStaticImage(logoPosition, logoImage, new Vector2(GraphicsEngine.VIRTUAL_WIDTH, GraphicsEngine.VIRTUAL_HEIGHT), logoImage.Bounds, GRAPHICS_LAYER.BACK2);
-            TimerChangeScreen tChange = new TimerChangeScreen(new CutScene(CUTSCENE.INTRODUCTION), 500);
+            TimerChangeScreen tChange = new TimerChangeScreen(new CutScene(CUTSCENE.INTRODUCTION), 5000);
             background.AddComponent(tChange);
             background.AddComponent(logoPosition);
             background.AddComponent(titleLogo);
