@@ -1,7 +1,11 @@
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Components;
+using MiniExterm_v2.Components.Input;
 using MiniExterm_v2.Components.Triggers;
+using MiniExterm_v2.Entities;
 using MiniExterm_v2.Subsystems.GameController;
+using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Screen;
 
 namespace MiniExtermV2.Tests;
@@ -58,12 +62,30 @@ public sealed class GameFixture : IDisposable
             Game.Step(TimeSpan.FromMilliseconds(16));
     }
 
-    /// <summary>Shows a screen the way the screen manager changes screens, dropping all that came before.</summary>
+    /// <summary>Changes to a screen the way the game does when it leaves a family of screens: dropping all, backgrounds too.</summary>
     public void Show(GameScreen screen)
     {
         ScreenManager.ClearAllListsAndEntities = true;
+        ScreenFactory.SkyBgCreated = false;
+        typeof(ScreenFactory).GetField("ZoneSpecificBgCreated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         ScreenManager.nextScreen = screen;
         Run(16);
+    }
+
+    /// <summary>Ok with the cursor at this point, as InputEngine hands on a click or the Ok key.</summary>
+    public void Click(float x, float y)
+    {
+        GameController.AddMessage(new MsgCursor { Position = new Vector2(x, y), OkPressed = true });
+        Run(32);
+    }
+
+    /// <summary>The Ok key, as InputEngine hands it on.</summary>
+    public void PressOk()
+    {
+        InputEngine.RawInputMessage ok = new();
+        ok.states[(int)InputEngine.Action.MENU_CONFIRM] = (int)InputEngine.PressType.Apressed;
+        GameController.AddMessage(ok);
+        Run(32);
     }
 
     public void Dispose() => Game.Dispose();

@@ -1,5 +1,3 @@
-using MiniExterm_v2.Subsystems.GameController;
-using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Screen;
 
 namespace MiniExtermV2.Tests;
@@ -38,10 +36,7 @@ public class IntroTests(GameFixture game)
         game.Show(new CutScene(CUTSCENE.INTRODUCTION));
         game.Run(3000);
 
-        InputEngine.RawInputMessage ok = new();
-        ok.states[(int)InputEngine.Action.MENU_CONFIRM] = (int)InputEngine.PressType.Apressed;
-        GameController.AddMessage(ok);
-        game.Run(32);
+        game.PressOk();
 
         Assert.IsType<MainMenuScreen>(ScreenManager.currentScreen);
     }

@@ -36,9 +36,7 @@ public class StartTests(GameFixture game)
         game.Show(new CopyrightScreen());
         game.Run(1700);
 
-        // what InputEngine hands on for a click, or the Ok key, with the cursor on the button
-        GameController.AddMessage(new MsgCursor { Position = new Vector2(960, 930), OkPressed = true });
-        game.Run(32);
+        game.Click(960, 930);
 
         Assert.IsType<LogoScreen>(ScreenManager.currentScreen);
     }
@@ -49,8 +47,7 @@ public class StartTests(GameFixture game)
         game.Show(new CopyrightScreen());
         game.Run(1700);
 
-        GameController.AddMessage(new MsgCursor { Position = new Vector2(960, 500), OkPressed = true });
-        game.Run(32);
+        game.Click(960, 500);
 
         Assert.IsType<CopyrightScreen>(ScreenManager.currentScreen);
     }

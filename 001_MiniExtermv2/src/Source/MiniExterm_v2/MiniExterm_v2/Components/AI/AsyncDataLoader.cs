@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.AI;
 using Microsoft.Xna.Framework;
@@ -13,7 +14,7 @@ namespace MiniExterm_v2.Components.AI
     public class AsyncDataLoader : IAiComponent
     {
         private IMessage message;
-        private IAsyncResult result;
+        private Task result;
         private DataLoader func;
         private IList<Object> param;
         private bool done;
@@ -44,7 +45,7 @@ namespace MiniExterm_v2.Components.AI
             if (!started)
             {
                 started = true;
-                result = func.BeginInvoke(param, null, null);
+                result = Task.Run(() => func(param));
                 return;
             }
             if (result.IsCompleted && !done)
