@@ -49,6 +49,8 @@ public sealed class GameFixture : IDisposable
 
     public GameFixture()
     {
+        // saves go under a home of the tests' own
+        Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("miniexterm-home").FullName);
         Game = new SteppedGame();
         MiniExterm_v2.MiniExtermV2.Self = Game;
         Game.RunOneFrame();
@@ -60,6 +62,13 @@ public sealed class GameFixture : IDisposable
     {
         for (int elapsed = 0; elapsed < milliseconds; elapsed += 16)
             Game.Step(TimeSpan.FromMilliseconds(16));
+    }
+
+    /// <summary>Runs frames until something the game does on another thread is done (saves load in real time).</summary>
+    public void RunUntil(Func<bool> done)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(5))
+            Run(16);
     }
 
     /// <summary>Changes to a screen the way the game does when it leaves a family of screens: dropping all, backgrounds too.</summary>
@@ -75,18 +84,20 @@ public sealed class GameFixture : IDisposable
     /// <summary>Ok with the cursor at this point, as InputEngine hands on a click or the Ok key.</summary>
     public void Click(float x, float y)
     {
-        GameController.AddMessage(new MsgCursor { Position = new Vector2(x, y), OkPressed = true });
+        GameController.AddMessage(new MsgCursor { Position = new Vector2(x, y), OkPressed = true, Alternate = InputEngine.AlternateCursorInput });
         Run(32);
     }
 
-    /// <summary>The Ok key, as InputEngine hands it on.</summary>
-    public void PressOk()
+    /// <summary>A key just pressed, as InputEngine hands it on.</summary>
+    public void Press(InputEngine.Action action)
     {
-        InputEngine.RawInputMessage ok = new();
-        ok.states[(int)InputEngine.Action.MENU_CONFIRM] = (int)InputEngine.PressType.Apressed;
-        GameController.AddMessage(ok);
+        InputEngine.RawInputMessage raw = new();
+        raw.states[(int)action] = (int)InputEngine.PressType.Apressed;
+        GameController.AddMessage(raw);
         Run(32);
     }
+
+    public void PressOk() => Press(InputEngine.Action.MENU_CONFIRM);
 
     public void Dispose() => Game.Dispose();
 }

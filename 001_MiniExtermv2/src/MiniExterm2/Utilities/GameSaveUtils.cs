@@ -24,7 +24,7 @@ namespace MiniExterm_v2.Utilities
 
         public static SaveData LoadProfile(int profileNum)
         {
-            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             folderPath += "/ValnoLix/Selrelia G/";
 
             string savePath = folderPath + "/Saves/gamesave";
@@ -52,7 +52,7 @@ namespace MiniExterm_v2.Utilities
 
         public static void SaveProfile()
         {
-            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             folderPath += "/ValnoLix/Selrelia G/";
 
             string savePath = folderPath + "/Saves/gamesave";
@@ -208,7 +208,7 @@ namespace MiniExterm_v2.Utilities
 
         public static void DeleteProfile(int profileNum)
         {
-            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             folderPath += "/ValnoLix/Selrelia G/";
 
             string savePath = folderPath + "/Saves/gamesave";

@@ -675,6 +675,12 @@ namespace MiniExterm_v2.Entities
             newElements.Add(MenuButton("Back", new Vector3(400, 1060, 0), ProfileSelectBackFunction, null, 500, null, flyOut));
             newElements.Add(MenuButton("Delete", new Vector3(1520, 1060, 0), ProfileSelectDeleteFunction, null, 750, null, flyOut));
 
+            //Cancels the delete mode: it only takes the alternate cursor
+            Entity cancel = MenuButton("Cancel", new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2, 1060, 0), ProfileSelectBackFunction2, null, 0,
+                new List<int>() { ProfileStartDelete }, new List<int>() { ProfileDoneDelete });
+            cancel.GetComponent<InButtonPressFunction>().AcceptAlternate = true;
+            newElements.Add(cancel);
+
             return newElements;
         }
 

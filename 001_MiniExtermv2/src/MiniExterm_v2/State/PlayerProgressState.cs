@@ -5,8 +5,8 @@ namespace MiniExterm_v2.State
     /// </summary>
     public static class PlayerProgressState
     {
-        /// <summary>Levels in each zone; the last one is the zone's boss</summary>
-        private const int LevelsPerZone = 3;
+        /// <summary>How many levels each zone has, in ZoneInfo.ZoneNames order; a zone's last level is its boss</summary>
+        private static readonly int[] ZoneLevels = { 3, 0, 0, 0, 0, 0 };
 
         public static int profileNumber { get; set; }
 
@@ -42,14 +42,14 @@ namespace MiniExterm_v2.State
             Zones = new ZoneInfo[(int)ZoneInfo.ZoneNames.Num_Zones];
             for (int z = 0; z < Zones.Length; z++)
             {
-                ZoneInfo zone = new ZoneInfo(ZoneInfo.ZoneStrings[z], LevelsPerZone);
+                ZoneInfo zone = new ZoneInfo(ZoneInfo.ZoneStrings[z], ZoneLevels[z]);
                 zone.Zone = (ZoneInfo.ZoneNames)z;
                 zone.Status = z == 0 ? ZoneStatus.UNLOCKED : ZoneStatus.LOCKED;
-                for (int l = 0; l < LevelsPerZone; l++)
+                for (int l = 0; l < ZoneLevels[z]; l++)
                 {
                     zone.Levels[l] = new LevelInfo();
                     zone.Levels[l].LevelNumber = l + 1;
-                    zone.Levels[l].Type = l == LevelsPerZone - 1 ? LevelType.BOSS : LevelType.REGULAR;
+                    zone.Levels[l].Type = l == ZoneLevels[z] - 1 ? LevelType.BOSS : LevelType.REGULAR;
                     zone.Levels[l].Status = zone.Status == ZoneStatus.UNLOCKED && l == 0 ? LevelStatus.UNLOCKED : LevelStatus.LOCKED;
                 }
                 Zones[z] = zone;

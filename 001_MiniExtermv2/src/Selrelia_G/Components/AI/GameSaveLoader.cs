@@ -310,6 +310,7 @@ namespace MiniExterm_v2.Components.AI
         {
             MsgCursorSwitch newMessage = new MsgCursorSwitch(false);
             GameController.AddMessage(newMessage);
+            PlayerProgressState.Reset();
             PlayerProgressState.profileNumber = this.SaveNum;
             // REFRESH THE SAVE DATA
             GameSaveUtilities.SaveProfile();
