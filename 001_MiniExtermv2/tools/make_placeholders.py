@@ -7,7 +7,7 @@ two fields are the size); blank lines and `#` comments are ignored -- and writes
 Content/<asset name>.png, a flat half-transparent mid-grey RGBA (128,128,128,128) image.
 MonoGame 3.8.3 loads name.png for a Texture2D when name.xnb is missing.
 
-Rerun from the repo root:  python3 001_MiniExtermv2/tools/make_placeholders.py
+Rerun from the repo root:  python3 001_MiniExtermv2/tools/make_placeholders.py [another list]
 """
 import os, struct, sys, zlib
 
@@ -26,8 +26,8 @@ def png(width, height):
             + chunk(b"IEND", b""))
 
 
-def main():
-    with open(os.path.join(HERE, "placeholders.txt"), encoding="utf-8") as f:
+def main(listing):
+    with open(listing, encoding="utf-8") as f:
         for n, line in enumerate(f, 1):
             line = line.split("#", 1)[0].strip()
             if not line:
@@ -36,7 +36,7 @@ def main():
                 name, w, h = line.rsplit(None, 2)
                 w, h = int(w), int(h)
             except ValueError:
-                sys.exit(f"placeholders.txt:{n}: expected '<name> <width> <height>': {line!r}")
+                sys.exit(f"{listing}:{n}: expected '<name> <width> <height>': {line!r}")
             path = os.path.join(CONTENT, name + ".png")
             os.makedirs(os.path.dirname(path), exist_ok=True)
             with open(path, "wb") as out:
@@ -45,4 +45,4 @@ def main():
 
 
 if __name__ == "__main__":
-    main()
+    main(sys.argv[1] if len(sys.argv) > 1 else os.path.join(HERE, "placeholders.txt"))

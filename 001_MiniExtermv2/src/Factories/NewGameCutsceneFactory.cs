@@ -11,11 +11,248 @@ using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Components.AI;
 using MiniExterm_v2.Utilities;
 using MiniExterm_v2.Subsystems.Input;
+using MiniExterm_v2.Subsystems.Screen;
+using MiniExterm_v2.Subsystems.Audio;
+using MiniExterm_v2.Subsystems.GameController;
+using MiniExterm_v2.Components.Audio;
+using MiniExterm_v2.Components.Input;
 
 namespace MiniExterm_v2.Factories
 {
     public partial class NewGameCutsceneFactory
     {
+        public static List<Entity> CreateNewGameCutScene()
+        {
+            GraphicsEngine.camera.Reset();
+
+            List<Entity> cutscene = new List<Entity>();
+
+            cutscene.Add(CommonEntityFactory.WideScreenBars());
+
+            #region NEW_GAME_CUTSCENE_SCENE_COMPONENTS
+
+            cutscene.AddRange(Scene1());
+            cutscene.AddRange(Scene2());
+            cutscene.AddRange(Scene3());
+            cutscene.AddRange(Scene4());
+            cutscene.AddRange(Scene5());
+            cutscene.AddRange(Scene6());
+            cutscene.AddRange(Scene7());
+            cutscene.AddRange(Scene8());
+            cutscene.AddRange(Scene9());
+
+            #endregion
+
+            #region MENU_LOAD_COMPONENTS
+
+            Entity loadMenu = new Entity();
+
+            EventScreenChange eventScreenChangeLMC =
+                new EventScreenChange(13,
+                    new DemoControlScreen());
+
+            PositionInformationComponent posInfoLMC = new PositionInformationComponent();
+            posInfoLMC.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f, GraphicsEngine.VIRTUAL_HEIGHT, 0);
+
+            InRawChangeScreen inRawClickChangeLMC = new
+                InRawChangeScreen(InputEngine.Action.MENU_CONFIRM, new DemoControlScreen());
+
+            AudioBackground ab = new AudioBackground(posInfoLMC, AudioManager.GetCue("NewGameCutscene"), 1000);
+
+            loadMenu.AddComponent(ab);
+            loadMenu.AddComponent(posInfoLMC);
+            loadMenu.AddComponent(inRawClickChangeLMC);
+            loadMenu.AddComponent(eventScreenChangeLMC);
+
+            #endregion
+
+            cutscene.Add(loadMenu);
+
+            TriggerEventMessage temissionEvent =
+                new TriggerEventMessage
+                (2);
+
+            GameController.AddMessage(temissionEvent);
+
+            return cutscene;
+        }
+
+        private static List<Entity> Scene1()
+        {
+            List<Entity> result = new List<Entity>();
+
+            #region Part One - End Trigger
+            Entity _end_trigger = new Entity();
+            var _trigger = new EventTimerOnEvent(2, 1000, 3, false);
+            _end_trigger.AddComponent(_trigger);
+
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, 3);
+            _end_trigger.AddComponent(_trigger_delete);
+            result.Add(_end_trigger);
+            #endregion Part One - End Trigger
+
+            return result;
+        }
+
+        private static List<Entity> Scene2()
+        {
+            List<Entity> result = new List<Entity>();
+
+            #region Part One - End Trigger
+            Entity _end_trigger = new Entity();
+            var _trigger = new EventTimerOnEvent(3, 1000, 4, false);
+            _end_trigger.AddComponent(_trigger);
+
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, 4);
+            _end_trigger.AddComponent(_trigger_delete);
+            result.Add(_end_trigger);
+            #endregion Part One - End Trigger
+
+            return result;
+        }
+
+        private static List<Entity> Scene3()
+        {
+            List<Entity> result = new List<Entity>();
+
+            #region Part One - Particles
+            // Speed lines and Alex's fall
+            Entity _particles = new Entity();
+            var _speed_lines = new ParticlesOnEvent(4, ParticleEmitterFactory.NewGameScene3);
+            _particles.AddComponent(_speed_lines);
+
+            var _alex_fall = new ParticlesOnEvent(4, ParticleEmitterFactory.NewGameAlexFall);
+            _particles.AddComponent(_alex_fall);
+
+            var _particles_delete = new DeleteOnEvent(_particles, 5);
+            _particles.AddComponent(_particles_delete);
+            result.Add(_particles);
+            #endregion Part One - Particles
+
+            #region Part Two - End Trigger
+            Entity _end_trigger = new Entity();
+            var _trigger = new EventTimerOnEvent(4, 4000, 5, false);
+            _end_trigger.AddComponent(_trigger);
+
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, 5);
+            _end_trigger.AddComponent(_trigger_delete);
+            result.Add(_end_trigger);
+            #endregion Part Two - End Trigger
+
+            return result;
+        }
+
+        private static List<Entity> Scene4()
+        {
+            List<Entity> result = new List<Entity>();
+
+            #region Part One - End Trigger
+            Entity _end_trigger = new Entity();
+            var _trigger = new EventTimerOnEvent(5, 1000, 6, false);
+            _end_trigger.AddComponent(_trigger);
+
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, 6);
+            _end_trigger.AddComponent(_trigger_delete);
+            result.Add(_end_trigger);
+            #endregion Part One - End Trigger
+
+            return result;
+        }
+
+        private static List<Entity> Scene5()
+        {
+            List<Entity> result = new List<Entity>();
+
+            #region Part One - Particles
+            // Speed lines
+            Entity _particles = new Entity();
+            var _speed_lines = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameScene5);
+            _particles.AddComponent(_speed_lines);
+
+            var _particles_delete = new DeleteOnEvent(_particles, 7);
+            _particles.AddComponent(_particles_delete);
+            result.Add(_particles);
+            #endregion Part One - Particles
+
+            #region Part Two - Alex
+            // Alex runs across, a smoke trail at his feet
+            Entity _alex = new Entity();
+            Texture2D _alex_tex = ContentLoader.Load<Texture2D>("Screens/NewGameCutScene/Scene6/alex");
+            var _alex_pic = new PositionInformationComponent();
+            _alex_pic.Position = new Vector3(0 - _alex_tex.Width / 2, 1080 - 238, 0);
+            _alex.AddComponent(_alex_pic);
+            var _alex_spr = new GxStaticImage(_alex_pic, _alex_tex, new Vector2(_alex_tex.Width, _alex_tex.Height), _alex_tex.Bounds, GRAPHICS_LAYER.FRONT1);
+            _alex_spr.Alpha = 0f;
+            _alex.AddComponent(_alex_spr);
+
+            var _alex_show = new GxShowOnEvent(_alex_spr, 6);
+            _alex.AddComponent(_alex_show);
+
+            var _alex_move = new EventLinearMovement(
+                _alex,
+                6,
+                _alex_pic, _alex_pic.Position, _alex_pic.Position + new Vector3(1920 + _alex_tex.Width, 0, 0),
+                0, 17 * 1000,
+                false, false);
+            _alex.AddComponent(_alex_move);
+
+            var _alex_trail = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameSmokeTrail, _alex_pic);
+            _alex.AddComponent(_alex_trail);
+
+            var _alex_delete = new DeleteOnEvent(_alex, 7);
+            _alex.AddComponent(_alex_delete);
+            result.Add(_alex);
+            #endregion Part Two - Alex
+
+            #region Part Three - Ants
+            // The bugs run after him, a long smoke trail behind them
+            Entity _ant = new Entity();
+            Texture2D _ant_spr = ContentLoader.Load<Texture2D>("Screens/NewGameCutScene/Scene6/frontrow/normal_ant");
+            var _ant_pic = new PositionInformationComponent();
+            _ant_pic.Position = new Vector3(0 - 700, 1080 - 238, 0);
+            _ant.AddComponent(_ant_pic);
+            var _ant_graphics = new AnAnimation(
+                _ant_pic,
+                _ant_spr,
+                new Vector2(_ant_spr.Width / 2, _ant_spr.Height),
+                100,
+                2, true,
+                GRAPHICS_LAYER.MAIN);
+            _ant_graphics.Alpha = 0f;
+            _ant.AddComponent(_ant_graphics);
+
+            var _ant_show = new GxShowOnEvent(_ant_graphics, 6);
+            _ant.AddComponent(_ant_show);
+
+            var _ant_move = new EventLinearMovement(
+                _ant,
+                6,
+                _ant_pic, _ant_pic.Position, _ant_pic.Position + new Vector3(1920 + 1400, 0, 0),
+                0, 21 * 1000,
+                false, false);
+            _ant.AddComponent(_ant_move);
+
+            var _ant_trail = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameSmokeTrailLong, _ant_pic);
+            _ant.AddComponent(_ant_trail);
+
+            var _ant_delete = new DeleteOnEvent(_ant, 7);
+            _ant.AddComponent(_ant_delete);
+            result.Add(_ant);
+            #endregion Part Three - Ants
+
+            #region Part Four - End Trigger
+            Entity _end_trigger = new Entity();
+            var _trigger = new EventTimerOnEvent(6, 21000, 7, false);
+            _end_trigger.AddComponent(_trigger);
+
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, 7);
+            _end_trigger.AddComponent(_trigger_delete);
+            result.Add(_end_trigger);
+            #endregion Part Four - End Trigger
+
+            return result;
+        }
+
         private static List<Entity> Scene6()
         {
             List<Entity> result = new List<Entity>();
@@ -35,7 +272,7 @@ namespace MiniExterm_v2.Factories
             var _flashFadeIn = new GxLinearFadeOutOnEvent((int)CUTSCENE_LIST.SCENE_6, _flashSpr, 0, 1000);
             _flashFadeIn.IsSystemComponent = true;
 
-            var _flashDelete = new DeleteOnEvent(_flash, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _flashDelete = new DeleteOnEvent(_flash, (int)CUTSCENE_LIST.SCENE_7);
             _flash.AddComponent(_flashDelete);
             _flash.AddComponent(_flashFadeIn);
             _flash.AddComponent(_flashPic);
@@ -56,7 +293,7 @@ namespace MiniExterm_v2.Factories
             var _bg_show = new GxShowOnEvent(_bg_spr, (int)CUTSCENE_LIST.SCENE_6);
             _background.AddComponent(_bg_show);
 
-            var _bg_delete = new DeleteOnEvent(_background, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _bg_delete = new DeleteOnEvent(_background, (int)CUTSCENE_LIST.SCENE_7);
             _background.AddComponent(_bg_delete);
             result.Add(_background);
             #endregion Part Two - Background
@@ -85,7 +322,7 @@ namespace MiniExterm_v2.Factories
             var _grass_fade_in = new GxLinearFadeInOnEvent((int)CUTSCENE_LIST.SCENE_6, _grass_spr, 100, 0);
             _foreground.AddComponent(_grass_fade_in);
 
-            var _delete_foreground = new DeleteOnEvent(_foreground, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _delete_foreground = new DeleteOnEvent(_foreground, (int)CUTSCENE_LIST.SCENE_7);
             _foreground.AddComponent(_delete_foreground);
             result.Add(_foreground);
             #endregion Part Three - Foreground
@@ -118,7 +355,7 @@ namespace MiniExterm_v2.Factories
                 false, false, true);
             _st_black_ant_1.AddComponent(_st_black_ant_1_move);
 
-            var _st_black_ant_1_delete = new DeleteOnEvent(_st_black_ant_1, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_ant_1_delete = new DeleteOnEvent(_st_black_ant_1, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_ant_1.AddComponent(_st_black_ant_1_delete);
             result.Add(_st_black_ant_1);
 
@@ -149,7 +386,7 @@ namespace MiniExterm_v2.Factories
             _st_black_ant_2_move.Elapsed = 5 * 1000;
             _st_black_ant_2.AddComponent(_st_black_ant_2_move);
 
-            var _st_black_ant_2_delete = new DeleteOnEvent(_st_black_ant_2, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_ant_2_delete = new DeleteOnEvent(_st_black_ant_2, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_ant_2.AddComponent(_st_black_ant_2_delete);
             result.Add(_st_black_ant_2);
 
@@ -180,7 +417,7 @@ namespace MiniExterm_v2.Factories
             _st_black_ant_3_move.Elapsed = 10 * 1000;
             _st_black_ant_3.AddComponent(_st_black_ant_3_move);
 
-            var _st_black_ant_3_delete = new DeleteOnEvent(_st_black_ant_3, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_ant_3_delete = new DeleteOnEvent(_st_black_ant_3, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_ant_3.AddComponent(_st_black_ant_3_delete);
             result.Add(_st_black_ant_3);
 
@@ -212,7 +449,7 @@ namespace MiniExterm_v2.Factories
             _st_black_fly_1_move.Elapsed = 5 * 1000;
             _st_black_fly_1.AddComponent(_st_black_fly_1_move);
 
-            var _st_black_fly_1_delete = new DeleteOnEvent(_st_black_fly_1, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_fly_1_delete = new DeleteOnEvent(_st_black_fly_1, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_fly_1.AddComponent(_st_black_fly_1_delete);
             result.Add(_st_black_fly_1);
 
@@ -244,7 +481,7 @@ namespace MiniExterm_v2.Factories
             _st_black_pbug_1_move.Elapsed = 18 * 1000;
             _st_black_pbug_1.AddComponent(_st_black_pbug_1_move);
 
-            var _st_black_pbug_1_delete = new DeleteOnEvent(_st_black_pbug_1, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_pbug_1_delete = new DeleteOnEvent(_st_black_pbug_1, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_pbug_1.AddComponent(_st_black_pbug_1_delete);
             result.Add(_st_black_pbug_1);
 
@@ -275,7 +512,7 @@ namespace MiniExterm_v2.Factories
             _st_black_pbug_2_move.Elapsed = 18 * 1000;
             _st_black_pbug_2.AddComponent(_st_black_pbug_2_move);
 
-            var _st_black_pbug_2_delete = new DeleteOnEvent(_st_black_pbug_2, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_black_pbug_2_delete = new DeleteOnEvent(_st_black_pbug_2, (int)CUTSCENE_LIST.SCENE_7);
             _st_black_pbug_2.AddComponent(_st_black_pbug_2_delete);
             result.Add(_st_black_pbug_2);
             #endregion Part Four- Black Ants
@@ -309,7 +546,7 @@ namespace MiniExterm_v2.Factories
             _st_orange_ant_1_move.Elapsed = 0 * 1000;
             _st_orange_ant_1.AddComponent(_st_orange_ant_1_move);
 
-            var _st_orange_ant_1_delete = new DeleteOnEvent(_st_orange_ant_1, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_orange_ant_1_delete = new DeleteOnEvent(_st_orange_ant_1, (int)CUTSCENE_LIST.SCENE_7);
             _st_orange_ant_1.AddComponent(_st_orange_ant_1_delete);
             result.Add(_st_orange_ant_1);
 
@@ -340,7 +577,7 @@ namespace MiniExterm_v2.Factories
             _st_orange_ant_2_move.Elapsed = 10 * 1000;
             _st_orange_ant_2.AddComponent(_st_orange_ant_2_move);
 
-            var _st_orange_ant_2_delete = new DeleteOnEvent(_st_orange_ant_2, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_orange_ant_2_delete = new DeleteOnEvent(_st_orange_ant_2, (int)CUTSCENE_LIST.SCENE_7);
             _st_orange_ant_2.AddComponent(_st_orange_ant_2_delete);
             result.Add(_st_orange_ant_2);
 
@@ -371,7 +608,7 @@ namespace MiniExterm_v2.Factories
             _st_orange_ant_3_move.Elapsed = 10 * 1000;
             _st_orange_ant_3.AddComponent(_st_orange_ant_3_move);
 
-            var _st_orange_ant_3_delete = new DeleteOnEvent(_st_orange_ant_3, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_orange_ant_3_delete = new DeleteOnEvent(_st_orange_ant_3, (int)CUTSCENE_LIST.SCENE_7);
             _st_orange_ant_3.AddComponent(_st_orange_ant_3_delete);
             result.Add(_st_orange_ant_3);
 
@@ -403,7 +640,7 @@ namespace MiniExterm_v2.Factories
             _st_orange_fly_1_move.Elapsed = 0 * 1000;
             _st_orange_fly_1.AddComponent(_st_orange_fly_1_move);
 
-            var _st_orange_fly_1_delete = new DeleteOnEvent(_st_orange_fly_1, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_orange_fly_1_delete = new DeleteOnEvent(_st_orange_fly_1, (int)CUTSCENE_LIST.SCENE_7);
             _st_orange_fly_1.AddComponent(_st_orange_fly_1_delete);
             result.Add(_st_orange_fly_1);
 
@@ -434,7 +671,7 @@ namespace MiniExterm_v2.Factories
             _st_orange_fly_2_move.Elapsed = 3 * 1000;
             _st_orange_fly_2.AddComponent(_st_orange_fly_2_move);
 
-            var _st_orange_fly_2_delete = new DeleteOnEvent(_st_orange_fly_2, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _st_orange_fly_2_delete = new DeleteOnEvent(_st_orange_fly_2, (int)CUTSCENE_LIST.SCENE_7);
             _st_orange_fly_2.AddComponent(_st_orange_fly_2_delete);
             result.Add(_st_orange_fly_2);
             #endregion Part Five- Orange Ants
@@ -453,7 +690,7 @@ namespace MiniExterm_v2.Factories
             var _bg_wall_show = new GxShowOnEvent(_bg_wall_spr, (int)CUTSCENE_LIST.SCENE_6);
             _background_wall.AddComponent(_bg_wall_show);
 
-            var _bg_wall_delete = new DeleteOnEvent(_background_wall, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _bg_wall_delete = new DeleteOnEvent(_background_wall, (int)CUTSCENE_LIST.SCENE_7);
             _background_wall.AddComponent(_bg_wall_delete);
             result.Add(_background_wall);
 
@@ -656,7 +893,7 @@ namespace MiniExterm_v2.Factories
             CommonEntityFactory.AddSubtitle(_alex_s, "Alex: My long-lost Captain Courageous Action Plush Toy!", (int)CUTSCENE_LIST.SCENE_6, 26000, 31000);
             CommonEntityFactory.AddSubtitle(_alex_s, "Alex: I have an idea!", (int)CUTSCENE_LIST.SCENE_6, 31000, 35000);
 
-            var _alex_delete = new DeleteOnEvent(_alex_s, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _alex_delete = new DeleteOnEvent(_alex_s, (int)CUTSCENE_LIST.SCENE_7);
             _alex_s.AddComponent(_alex_delete);
             result.Add(_alex_s);
             #endregion Part Six - Front Row Objects
@@ -673,7 +910,7 @@ namespace MiniExterm_v2.Factories
             var _fade_out_fade = new GxLinearFadeInOnEvent((int)CUTSCENE_LIST.SCENE_6, _fade_out_spr, 35 * 1000, 0.5 * 1000);
             _fade_out_fade.IsSystemComponent = true;
 
-            var _fade_out_delete = new DeleteOnEvent(_fade_out, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _fade_out_delete = new DeleteOnEvent(_fade_out, (int)CUTSCENE_LIST.SCENE_7);
             _fade_out.AddComponent(_fade_out_delete);
             _fade_out.AddComponent(_fade_out_fade);
             _fade_out.AddComponent(_fade_out_pic);
@@ -683,10 +920,10 @@ namespace MiniExterm_v2.Factories
 
             #region Part Eight - End Trigger
             Entity _end_trigger = new Entity();
-            var _trigger = new EventTimerOnEvent((int)CUTSCENE_LIST.SCENE_6, 36000, (int)CUTSCENE_LIST.CUTSCENE_END, false);
+            var _trigger = new EventTimerOnEvent((int)CUTSCENE_LIST.SCENE_6, 36000, (int)CUTSCENE_LIST.SCENE_7, false);
             _end_trigger.AddComponent(_trigger);
 
-            var _trigger_delete = new DeleteOnEvent(_end_trigger, (int)CUTSCENE_LIST.CUTSCENE_END);
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, (int)CUTSCENE_LIST.SCENE_7);
             _end_trigger.AddComponent(_trigger_delete);
             result.Add(_end_trigger);
             #endregion Part Eight - End Trigger

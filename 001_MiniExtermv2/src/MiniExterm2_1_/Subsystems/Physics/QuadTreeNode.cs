@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Components;
 
@@ -35,10 +36,18 @@ namespace MiniExterm_v2.Subsystems.Physics
         /// </summary>
         public void CreateChildren()
         {
+            List<IPositional> items = Contents;
+            Contents = new List<IPositional>(capacity);
             Split(0);
-            foreach (IPositional item in Contents)
-                QuadTree.GetChildNode(item, this).Contents.Add(item);
-            Contents.Clear();
+            foreach (IPositional item in items)
+            {
+                //an item on the line between quadrants goes to the first one it touches; one that has moved out is dropped, as Add drops it
+                QuadTreeNode child = QuadTree.GetChildNode(item, this);
+                if (child == this)
+                    child = Children.FirstOrDefault(c => c.Bounds.Contains(item.GetPosition()) != ContainmentType.Disjoint);
+                if (child != null)
+                    child.Contents.Add(item);
+            }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MiniExterm_v2.Entities;
+using MiniExterm_v2.Factories;
 
 namespace MiniExterm_v2.Subsystems.Screen
 {
@@ -23,6 +24,9 @@ namespace MiniExterm_v2.Subsystems.Screen
             {
                 case CUTSCENE.INTRODUCTION:
                     entities = IntroCutsceneFactory.CutSceneIntroduction();
+                    break;
+                case CUTSCENE.NEW_GAME:
+                    entities = NewGameCutsceneFactory.CreateNewGameCutScene();
                     break;
                 default:
                     entities = new List<Entity>();

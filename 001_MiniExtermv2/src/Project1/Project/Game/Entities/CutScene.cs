@@ -31,6 +31,7 @@ namespace MiniExterm_v2.Entities
     enum CUTSCENE_LIST
     {
         SCENE_6 = CutSceneTriggers.Scene6,
+        SCENE_7 = CutSceneTriggers.Scene7,
         CUTSCENE_END = CutSceneTriggers.End,
     }
 }

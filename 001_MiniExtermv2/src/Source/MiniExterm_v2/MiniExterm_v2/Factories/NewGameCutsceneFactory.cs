@@ -18,6 +18,63 @@ namespace MiniExterm_v2.Factories
 {
     public partial class NewGameCutsceneFactory
     {
+        private static List<Entity> Scene7()
+        {
+            List<Entity> scene = new List<Entity>();
+
+#region Scene 7
+
+            // SCENE STATE CHANGE
+
+            Entity timerEnt = new Entity();
+
+            EventTimerOnEvent eventSceneChange = new EventTimerOnEvent(
+                8, 1000, 9, false);
+            DeleteOnEvent deleteTimerEnt = new DeleteOnEvent(timerEnt, 9);
+
+            timerEnt.AddComponent(eventSceneChange);
+            timerEnt.AddComponent(deleteTimerEnt);
+
+            scene.Add(timerEnt);
+#endregion
+
+            return scene;
+        }
+
+        private static List<Entity> Scene8()
+        {
+            List<Entity> scene = new List<Entity>();
+
+#region Scene 8
+
+            // Speed lines
+            Entity linesEnt = new Entity();
+
+            ParticlesOnEvent linesParticles = new ParticlesOnEvent(9, ParticleEmitterFactory.NewGameScene8);
+            DeleteOnEvent deleteLines = new DeleteOnEvent(linesEnt, 10);
+
+            linesEnt.AddComponent(linesParticles);
+            linesEnt.AddComponent(deleteLines);
+
+            scene.Add(linesEnt);
+
+            // SCENE STATE CHANGE
+
+            Entity timerEnt = new Entity();
+
+            EventTimerOnEvent eventSceneChange = new EventTimerOnEvent(
+                9, 4000, 10, false);
+            DeleteOnEvent deleteTimerEnt = new DeleteOnEvent(timerEnt, 10);
+
+            timerEnt.AddComponent(eventSceneChange);
+            timerEnt.AddComponent(deleteTimerEnt);
+
+            scene.Add(timerEnt);
+#endregion
+
+            return scene;
+        }
+
         private static List<Entity> Scene9()
         {
             List<Entity> scene = new List<Entity>();
