@@ -25,11 +25,16 @@ public class SteppedGame : MiniExterm_v2.MiniExtermV2
 
     private int frames;
 
+    private static readonly MethodInfo MainThreadWork = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading")
+        .GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
+
     /// <summary>Updates one frame; every tenth frame is also drawn and shown (software rendering is slow).</summary>
     public void Step(TimeSpan elapsed)
     {
         total += elapsed;
         GameTime time = new GameTime(total, elapsed);
+        // the work other threads hand to the main thread (textures loaded in the background), as the platform's loop runs it
+        MainThreadWork.Invoke(null, null);
         Update(time);
         if (++frames % 10 == 0)
         {

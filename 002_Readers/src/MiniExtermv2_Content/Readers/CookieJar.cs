@@ -9,6 +9,8 @@ namespace MiniExterm_v2_Content.Readers
 			protected override CookieJar Read (ContentReader input, CookieJar existingInstance)
 			{
                 var result = new CookieJar();
+                result.StartLocationX = input.ReadInt32();
+                result.StartLocationY = input.ReadInt32();
 
                 return result;
 			}

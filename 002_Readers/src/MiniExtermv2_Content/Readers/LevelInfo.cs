@@ -37,6 +37,7 @@ namespace MiniExterm_v2_Content.Readers
                 result.NpcFile = input.ReadString();
                 result.FloorFile = input.ReadString();
                 result.NavMeshFile = input.ReadString();
+                result.DialogFile = input.ReadString();
                 
 
                 result.LevelCompleteTriggerPosX = input.ReadInt32();

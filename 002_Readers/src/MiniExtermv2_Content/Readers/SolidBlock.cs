@@ -19,5 +19,14 @@ namespace MiniExterm_v2_Content.Readers
                 return result;
 			}
 		}
+
+        // The reader of each subclass (StandardSolidBlock, PushSolidBlock, Block1x4, ...): the same fields, read into that type
+        public class SolidBlockReader<T> : ContentTypeReader<T> where T : SolidBlock, new()
+        {
+            protected override T Read(ContentReader input, T existingInstance)
+            {
+                return new T { StartLocationX = input.ReadInt32(), StartLocationY = input.ReadInt32() };
+            }
+        }
 	}
 }

@@ -68,6 +68,7 @@ namespace MiniExterm_v2.Entities
             player.AddComponent(health);
             player.AddComponent(playerScore);
             player.AddComponent(inventory);
+            player.AddComponent(new PlayerSwatAi(state, posInfo));
 
             return player;
         }

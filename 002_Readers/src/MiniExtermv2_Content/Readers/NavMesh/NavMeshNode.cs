@@ -16,6 +16,7 @@ namespace MiniExterm_v2_Content.Readers.NavMesh
             protected override NavMeshNode Read(ContentReader input, NavMeshNode existingInstance)
 			{
                 var result = new NavMeshNode();
+                result.Id = input.ReadInt32();
                 result.MinX = input.ReadInt32();
                 result.MinY = input.ReadInt32();
                 result.MaxX = input.ReadInt32();

@@ -13,6 +13,8 @@ namespace MiniExterm_v2_Content.Readers.Walls
             protected override DoorWallObject Read(ContentReader input, DoorWallObject existingInstance)
             {
                 var result = new DoorWallObject();
+                result.StartLocationX = input.ReadInt32();
+                result.StartLocationY = input.ReadInt32();
                 result.Direction = input.ReadString();
 
                 return result;

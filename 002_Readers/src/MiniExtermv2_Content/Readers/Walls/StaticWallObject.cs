@@ -14,6 +14,8 @@ namespace MiniExterm_v2_Content.Readers.Walls
             protected override StaticWallObject Read(ContentReader input, StaticWallObject existingInstance)
             {
                 var result = new StaticWallObject();
+                result.StartLocationX = input.ReadInt32();
+                result.StartLocationY = input.ReadInt32();
                 result.Direction = input.ReadString();
                 result.Decoration = input.ReadString();
 

@@ -209,7 +209,8 @@ namespace MiniExterm_v2.Components.Player
                 // Swat at anything
                 else if (message.Type == MESSAGE_TYPE.SWAT_EVENT)
                 {
-                    return;
+                    state.action = PlayerState.Action.SWAT;
+                    stateElapsed = 0f;
                 }
                 else if (message.Type == MESSAGE_TYPE.ITEM_OBTAINED)
                 {

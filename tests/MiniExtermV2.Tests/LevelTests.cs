@@ -1,0 +1,78 @@
+using Microsoft.Xna.Framework;
+using MiniExterm_v2.Components;
+using MiniExterm_v2.Components.Graphics;
+using MiniExterm_v2.Components.NPC;
+using MiniExterm_v2.Components.Player;
+using MiniExterm_v2.State;
+using MiniExterm_v2.Subsystems.Graphics;
+using MiniExterm_v2.Subsystems.Physics;
+using MiniExterm_v2.Subsystems.Screen;
+
+namespace MiniExtermV2.Tests;
+
+[Collection("Game")]
+public class LevelTests
+{
+    readonly GameFixture game;
+
+    public LevelTests(GameFixture game)
+    {
+        this.game = game;
+        PlayerProgressState.Reset();
+    }
+
+    static ZoneInfo LivingRoom => PlayerProgressState.Zones[0];
+    static IEnumerable<IGraphicsComponent> Drawn => GraphicsEngine.components.SelectMany(layer => layer);
+    static GxText Text(string text) => Drawn.OfType<GxText>().First(t => t.Text == text);
+
+    static List<PXObjectType> Physical()
+    {
+        BoundingBox everywhere = new(new Vector3(-50000, -50000, -500), new Vector3(50000, 50000, 500));
+        return PhysicsEngine.staticObjectsTree.GetIntersection(everywhere).Concat(PhysicsEngine.dynamicObjectsTree.GetIntersection(everywhere))
+            .OfType<IPhysicsComponent>().Select(p => p.ObjType).ToList();
+    }
+
+    void Load(LevelInfo level)
+    {
+        game.Show(new LevelLoadScreen(LivingRoom, level));
+        game.RunUntil(() => Text("Press Any Button To Start!").Alpha > 0);
+    }
+
+    [Fact]
+    public void TheLoadScreenShowsTheObjectivesAndHighScoreAndLoadsUntilItsPrompt()
+    {
+        LivingRoom.Levels[0].Score = 777;
+        game.Show(new LevelLoadScreen(LivingRoom, LivingRoom.Levels[0]));
+
+        Assert.Equal(1, Text("Now Loading...").Alpha);
+        Assert.Contains(Drawn.OfType<GxText>(), t => t.Text == "Level Objectives:");
+        Assert.Contains(Drawn.OfType<GxText>(), t => t.Text == "Exterminate at least:");
+        Assert.Contains(Drawn.OfType<GxText>(), t => t.Text == "777");
+
+        game.RunUntil(() => Text("Press Any Button To Start!").Alpha > 0);
+        Assert.Equal(0, Text("Now Loading...").Alpha);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void AKeyOnTheLoadScreenEntersTheLevelWithEverythingInIt(int number)
+    {
+        Load(LivingRoom.Levels[number - 1]);
+        game.PressOk();
+        game.Run(2100);
+
+        Assert.IsType<LevelScreen>(ScreenManager.currentScreen);
+        Assert.Single(Drawn.OfType<PlayerAnimation2>());
+        Assert.True(Drawn.OfType<NpcAnimation>().Count() >= 3, "the ants");
+        List<PXObjectType> physical = Physical();
+        foreach (PXObjectType thing in new[] { PXObjectType.Player, PXObjectType.Wall, PXObjectType.PushableBlock, PXObjectType.ThrowableBlock, PXObjectType.CookieJar, PXObjectType.DoorLocked })
+            Assert.Contains(thing, physical);
+
+        Assert.NotNull(GraphicsEngine.inGameUI);
+        Assert.Single(Drawn.OfType<GxUiHealthDisplay>());
+        Assert.Contains(Drawn, c => c.GetType().Name == "AiUiAnActionSelector");
+        Assert.InRange(GraphicsEngine.inGameUI.SecondsRemaining, 1, 180);
+        Assert.Equal(12, GraphicsEngine.inGameUI.MaxHealth);
+    }
+}
