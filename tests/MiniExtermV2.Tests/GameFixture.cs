@@ -4,6 +4,7 @@ using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.Input;
 using MiniExterm_v2.Components.Triggers;
 using MiniExterm_v2.Entities;
+using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Input;
 using MiniExterm_v2.Subsystems.Screen;
@@ -103,6 +104,26 @@ public sealed class GameFixture : IDisposable
     }
 
     public void PressOk() => Press(InputEngine.Action.MENU_CONFIRM);
+
+    /// <summary>Holds a direction (+Y is down) for this many milliseconds, as InputEngine hands on the stick or arrow keys.</summary>
+    public void Hold(Vector2 movement, int milliseconds)
+    {
+        for (int elapsed = 0; elapsed < milliseconds; elapsed += 16)
+        {
+            InputEngine.RawInputMessage raw = new();
+            raw.movement = movement;
+            GameController.AddMessage(raw);
+            Run(16);
+        }
+    }
+
+    /// <summary>A Living Room level of a new game, entered as its load screen enters it.</summary>
+    public void EnterLevel(int number)
+    {
+        PlayerProgressState.Reset();
+        Show(new LevelScreen(PlayerProgressState.Zones[0], PlayerProgressState.Zones[0].Levels[number - 1]));
+        Run(500);
+    }
 
     public void Dispose() => Game.Dispose();
 }

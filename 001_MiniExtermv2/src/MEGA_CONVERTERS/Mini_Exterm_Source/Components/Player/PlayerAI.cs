@@ -132,7 +132,7 @@ namespace MiniExterm_v2.Components.Player
                     // Push blocks
                     if (cm.First.IsPushable || cm.Second.IsPushable)
                     {
-                        if (state.moveState == PlayerState.MoveState.STANDING)
+                        if (state.moveState == PlayerState.MoveState.MOVING)
                         {
                             Vector3 cDir;
                             if (cm.First == bounds)
