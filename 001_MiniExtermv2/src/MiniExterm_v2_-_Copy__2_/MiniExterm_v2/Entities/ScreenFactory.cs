@@ -24,6 +24,7 @@ namespace MiniExterm_v2.Entities {
     public static partial class ScreenFactory {
         public static List<Entity> CreateLevelLoadScreen(ZoneInfo zone, LevelInfo level) {
             var lst = new List<Entity>();
+            GraphicsEngine.camera.Reset();
             if (ZoneSpecificBgCreated == false) {
                 ScreenFactory.CreateZoneBackground(zone);
                 ZoneSpecificBgCreated = true;
