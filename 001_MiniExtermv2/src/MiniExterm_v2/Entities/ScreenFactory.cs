@@ -401,6 +401,9 @@ namespace MiniExterm_v2.Entities
             //Add the audio to it.
             AudioBackgroundOnEvent logoSound = new AudioBackgroundOnEvent(1, logoPosition, AudioManager.GetCue("MainTitleDropIn"), 2100);
             background.AddComponent(logoSound);
+            //The logo's sound waits for the trigger the main menu sends
+            EventTimer logoIn = new EventTimer(0, MainMenuIn, false);
+            background.AddComponent(logoIn);
 
             newElements.Add(background);
 

@@ -253,7 +253,7 @@ namespace MiniExterm_v2.Entities {
             if (zone.Zone == ZoneInfo.ZoneNames.LivingRoom && level.Type == LevelType.BOSS)
             {
                 ff =
-                   new FunctionOnInput(LevelLoadContinueFunction, new List<object>() { new CutScene(CUTSCENE.LIVINGROOM_BOSS) });
+                   new FunctionOnInput(LevelLoadContinueFunction, new List<object>() { new CutScene(CUTSCENE.LIVINGROOM_BOSS, new LevelScreen(zone, level)) });
             }
             else {
                 ff =
