@@ -39,7 +39,7 @@ namespace MiniExterm_v2.Components.Audio
 
         public virtual void Play()
         {
-            if (!SoundEffect.IsPlaying)
+            if (SoundEffect != null && !SoundEffect.IsPlaying)
             {
                 SoundEffect.Play();
             }
