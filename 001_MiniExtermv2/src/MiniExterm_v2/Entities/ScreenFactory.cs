@@ -363,17 +363,9 @@ namespace MiniExterm_v2.Entities
             ScreenManager.ClearAllListsAndEntities = true;
             ScreenManager.nextScreen = (ResultsScreen)param[0];
         }
-        internal static List<Entity> CreateDemoEndScreen(ResultsScreen resultsScreen)
+        //The title logo dropping in with its sound, on the main menu and the demo's end
+        private static Entity TitleLogo()
         {
-            List<Entity> newElements = new List<Entity>();
-
-            newElements.Add(CommonEntityFactory.Background(Color.Black));
-
-            //Create the cursor
-            newElements.Add(CommonEntityFactory.Cursor());
-
-            GraphicsEngine.camera.Reset();
-
             //Logo Position/Image
             Entity background = new Entity();
             Texture2D logoImage = ContentLoader.Load<Texture2D>("Screens/MainMenuScreen/title_logo");
@@ -404,6 +396,22 @@ namespace MiniExterm_v2.Entities
             //The logo's sound waits for the trigger the main menu sends
             EventTimer logoIn = new EventTimer(0, MainMenuIn, false);
             background.AddComponent(logoIn);
+
+            return background;
+        }
+
+        internal static List<Entity> CreateDemoEndScreen(ResultsScreen resultsScreen)
+        {
+            List<Entity> newElements = new List<Entity>();
+
+            newElements.Add(CommonEntityFactory.Background(Color.Black));
+
+            //Create the cursor
+            newElements.Add(CommonEntityFactory.Cursor());
+
+            GraphicsEngine.camera.Reset();
+
+            Entity background = TitleLogo();
 
             newElements.Add(background);
 
@@ -557,35 +565,8 @@ namespace MiniExterm_v2.Entities
             //Create the cursor
             newElements.Add(CommonEntityFactory.Cursor());
 
-            //Logo Position/Image
-            Entity background = new Entity();
-            Texture2D logoImage = ContentLoader.Load<Texture2D>("Screens/MainMenuScreen/title_logo");
-            PositionInformationComponent logoPosition = new PositionInformationComponent();
-            logoPosition.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2, -150, 0);
-            background.AddComponent(logoPosition);
-            GxStaticImage titleLogo = new GxStaticImage(logoPosition, logoImage, new Vector2(logoImage.Width, logoImage.Height), logoImage.Bounds, GRAPHICS_LAYER.FRONT1);
-            background.AddComponent(titleLogo);
-            //Create a BSpline Component
-            BSplineWaypointMovement logoMovement = new BSplineWaypointMovement(logoPosition, MainMenuIn)
-            {
-                IsSystemComponent = true,
-                Loop = false,
-                Points = new List<Waypoint>()
-                        {
-                            new Waypoint(0, logoPosition.Position),
-                            new Waypoint(1500, new Vector3(logoPosition.Position.X, 690, 0f)),
-                            new Waypoint(1550, new Vector3(logoPosition.Position.X, 540, 0f)),
-                            new Waypoint(1600, new Vector3(logoPosition.Position.X, 590, 0f)),
-                        },
-                StartDelay = 1000
-            };
-            background.AddComponent(logoMovement);
-            //Add the audio to it.
-            AudioBackgroundOnEvent logoSound = new AudioBackgroundOnEvent(MainMenuIn, logoPosition, AudioManager.GetCue("MainTitleDropIn"), 2100);
-            background.AddComponent(logoSound);
-            //The menu comes in
-            EventTimer menuIn = new EventTimer(0, MainMenuIn, false);
-            background.AddComponent(menuIn);
+            //The title logo drops in; its trigger brings the menu in too
+            Entity background = TitleLogo();
             DeleteOnEvent logoOut = new DeleteOnEvent(background, MainMenuToIntroCutscene);
             background.AddComponent(logoOut);
 
