@@ -45,7 +45,13 @@ namespace MiniExterm_v2.Components.Graphics
                 ratio = 1.0;
                 this.finished = true;
             }
-            this.component.Alpha = (float)ratio;
+            this.component.Alpha = AlphaAt(ratio);
+        }
+
+        /// <summary>The alpha at this share of the fade</summary>
+        protected virtual float AlphaAt(double ratio)
+        {
+            return (float)ratio;
         }
 
         public override void ProcessMessage(IMessage message)

@@ -1,55 +1,18 @@
-using Microsoft.Xna.Framework;
-
-using MiniExterm_v2.Components.AI;
-using MiniExterm_v2.Subsystems.GameController;
-
 namespace MiniExterm_v2.Components.Graphics
 {
     /// <summary>
     /// Fades a graphic out (alpha 1 to 0) from startTime for duration ms, counted from registration
     /// </summary>
-    public class GxLinearFadeOut : IAiComponent
+    public class GxLinearFadeOut : GxLinearFadeIn
     {
-        private IGraphicsComponent component;
-        private double startTime;
-        private double duration;
-        private double elapsed;
-        private bool finished;
-
         public GxLinearFadeOut(IGraphicsComponent c, double startTime, double duration)
+            : base(c, startTime, duration)
         {
-            this.component = c;
-            this.startTime = startTime;
-            this.duration = duration;
-            this.elapsed = 0;
-            this.finished = false;
         }
 
-        public override Vector3 GetPosition()
+        protected override float AlphaAt(double ratio)
         {
-            return this.component.Position;
-        }
-
-        public override void Update(GameTime time)
-        {
-            if (this.finished)
-                return;
-
-            this.elapsed += time.ElapsedGameTime.Milliseconds;
-            if (this.elapsed < this.startTime)
-                return;
-
-            double ratio = this.duration > 0 ? (this.elapsed - this.startTime) / this.duration : 1.0;
-            if (ratio >= 1.0)
-            {
-                ratio = 1.0;
-                this.finished = true;
-            }
-            this.component.Alpha = (float)(1.0 - ratio);
-        }
-
-        public override void ProcessMessage(IMessage message)
-        {
+            return (float)(1.0 - ratio);
         }
     }
 }
