@@ -72,6 +72,7 @@ public class EndTests
 
         game.Run(5000);
         Assert.IsType<ResultsScreen>(ScreenManager.currentScreen);
+        Assert.Equal(new Vector3(960, 540, 0), GraphicsEngine.camera.Position);
         SaveData save = GameSaveUtilities.LoadProfile(PlayerProgressState.profileNumber);
         Assert.Equal(LevelStatus.UNLOCKED, save.LivingRoom.Levels[1].State);
         Assert.True(save.LivingRoom.Levels[0].TopScore > 0, "level 1's score is saved");

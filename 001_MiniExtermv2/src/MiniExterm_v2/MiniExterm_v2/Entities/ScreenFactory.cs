@@ -31,6 +31,8 @@ namespace MiniExterm_v2.Entities {
 
             List<Entity> outList = new List<Entity>();
 
+            GraphicsEngine.camera.Reset();
+
             #region background
 
             if (!ZoneSpecificBgCreated) {
