@@ -29,8 +29,8 @@ LEVELS = [
          text="So the exterminator came! My ants hold the key to that door... come and take it!",
          map="""
 ##########
-#P.o.#A#E#
-#.p..#.#.#
+#P.oo#A#E#
+#.po.#.#.#
 #..!.D...#
 #a..J#bF.#
 ##########"""),
@@ -38,23 +38,25 @@ LEVELS = [
          text="You again! Armour up, my ants: the way out is behind the wall!",
          map="""
 ##########
-#P.o....b#
+#P.o.o.ob#
 #..p..!..#
 #a......J#
 ####D#####
 #E.#.a..F#
-#.....A..#
+#.....A.o#
 ##########"""),
     dict(number=3, next=-1, time=240, cookies=(1, 120, 8), portrait="KingGooNervous",
          text="G-General! Crush this pest before it reaches my throne!",
          map="""
 ##########
-#P.o#....#
+#Poo#....#
 #.p.#....#
-#!.JD.G..#
-#a..#..#.#
-#...#A.#F#
-#b..#...E#
+#!..D.G..#
+#a.J#..#.#
+#ooo#A.#F#
+#boo#...E#
+#ooo######
+#ooo######
 ##########"""),
 ]
 

@@ -68,7 +68,6 @@ public class PlayerTests
         game.Hold(Right, 1200);
         game.PressOk();
         game.Run(600);
-        Assert.Null(Thing(PXObjectType.ThrowableBlock));
         Assert.Equal(Player.X + 0.5f, Thing(PXObjectType.PickedUpBlock).GetPosition().X, 1);
 
         // the ant from the lower left waits where the pot comes down
