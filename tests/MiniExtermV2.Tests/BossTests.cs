@@ -13,6 +13,8 @@ using MiniExterm_v2.Subsystems.Screen;
 using MiniExterm_v2.Utilities;
 using NpcAction = MiniExterm_v2.Components.NPC.Action;
 
+using static MiniExtermV2.Tests.Level;
+
 namespace MiniExtermV2.Tests;
 
 /// <summary>The Living Room's boss level (level 3; map in tools/make_levels.py): the General stands at cell (6,3), right of the locked door at (4,3);
@@ -36,13 +38,6 @@ public class BossTests
     static PlayerAnimation2 Player => Drawn.OfType<PlayerAnimation2>().Single();
 
     static readonly Vector2 Left = new(-1, 0), Right = new(1, 0), Up = new(0, -1), Down = new(0, 1);
-    static Vector3 Spot(int c, int r) => new(192 * c, 192 * r - 32, 0);
-    static IPhysicsComponent Thing(PXObjectType type)
-    {
-        BoundingBox everywhere = new(new Vector3(-50000, -50000, -500), new Vector3(50000, 50000, 500));
-        return PhysicsEngine.dynamicObjectsTree.GetIntersection(everywhere).Concat(PhysicsEngine.staticObjectsTree.GetIntersection(everywhere))
-            .OfType<IPhysicsComponent>().FirstOrDefault(p => p.ObjType == type);
-    }
 
     // the boss level after its countdown
     void Fight()

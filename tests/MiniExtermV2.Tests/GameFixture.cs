@@ -7,6 +7,7 @@ using MiniExterm_v2.Entities;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.GameController;
 using MiniExterm_v2.Subsystems.Input;
+using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.Screen;
 
 namespace MiniExtermV2.Tests;
@@ -154,6 +155,23 @@ public sealed class TriggerRecorder : IComponent, IDisposable
     }
 
     public void Dispose() => UnRegister();
+}
+
+/// <summary>Where things stand in a level: the cells of the maps in tools/make_levels.py, and the level's physical objects.</summary>
+public static class Level
+{
+    /// <summary>Where an object standing in cell (c, r) of a map has its feet.</summary>
+    public static Vector3 Spot(int c, int r) => new(192 * c, 192 * r - 32, 0);
+
+    /// <summary>Every physical object of the level, moving or static.</summary>
+    public static IEnumerable<IPhysicsComponent> Physical()
+    {
+        BoundingBox everywhere = new(new Vector3(-50000, -50000, -500), new Vector3(50000, 50000, 500));
+        return PhysicsEngine.dynamicObjectsTree.GetIntersection(everywhere).Concat(PhysicsEngine.staticObjectsTree.GetIntersection(everywhere))
+            .OfType<IPhysicsComponent>();
+    }
+
+    public static IPhysicsComponent Thing(PXObjectType type) => Physical().FirstOrDefault(p => p.ObjType == type);
 }
 
 [CollectionDefinition("Game")]

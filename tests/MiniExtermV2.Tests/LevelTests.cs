@@ -25,13 +25,6 @@ public class LevelTests
     static IEnumerable<IGraphicsComponent> Drawn => GraphicsEngine.components.SelectMany(layer => layer);
     static GxText Text(string text) => Drawn.OfType<GxText>().First(t => t.Text == text);
 
-    static List<PXObjectType> Physical()
-    {
-        BoundingBox everywhere = new(new Vector3(-50000, -50000, -500), new Vector3(50000, 50000, 500));
-        return PhysicsEngine.staticObjectsTree.GetIntersection(everywhere).Concat(PhysicsEngine.dynamicObjectsTree.GetIntersection(everywhere))
-            .OfType<IPhysicsComponent>().Select(p => p.ObjType).ToList();
-    }
-
     void Load(LevelInfo level)
     {
         game.Show(new LevelLoadScreen(LivingRoom, level));
@@ -65,7 +58,7 @@ public class LevelTests
         Assert.IsType<LevelScreen>(ScreenManager.currentScreen);
         Assert.Single(Drawn.OfType<PlayerAnimation2>());
         Assert.True(Drawn.OfType<NpcAnimation>().Count() >= 3, "the ants");
-        List<PXObjectType> physical = Physical();
+        List<PXObjectType> physical = Level.Physical().Select(p => p.ObjType).ToList();
         foreach (PXObjectType thing in new[] { PXObjectType.Player, PXObjectType.Wall, PXObjectType.PushableBlock, PXObjectType.ThrowableBlock, PXObjectType.CookieJar, PXObjectType.DoorLocked })
             Assert.Contains(thing, physical);
 

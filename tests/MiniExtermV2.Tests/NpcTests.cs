@@ -16,6 +16,8 @@ using MiniExterm_v2.Subsystems.Physics;
 using MiniExterm_v2.Subsystems.Screen;
 using NpcAction = MiniExterm_v2.Components.NPC.Action;
 
+using static MiniExtermV2.Tests.Level;
+
 namespace MiniExtermV2.Tests;
 
 /// <summary>Records the EVENTS messages the game sends while it is registered.</summary>
@@ -59,7 +61,6 @@ public class NpcTests
     static InGameUI Hud => GraphicsEngine.inGameUI;
 
     /// <summary>Where objects stand in a map cell.</summary>
-    static Vector3 Spot(int c, int r) => new(192 * c, 192 * r - 32, 0);
 
     static Entity Ant<TState>() where TState : NpcState =>
         ScreenManager.currentScreen.entities.Single(e => e.GetComponent<NpcState>()?.GetType() == typeof(TState));

@@ -5,6 +5,8 @@ using MiniExterm_v2.Components.Player;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.Physics;
 
+using static MiniExtermV2.Tests.Level;
+
 namespace MiniExtermV2.Tests;
 
 /// <summary>The player's jobs on level 1 (tools/make_levels.py has its map).</summary>
@@ -22,13 +24,6 @@ public class PlayerTests
 
     static IEnumerable<IGraphicsComponent> Drawn => GraphicsEngine.components.SelectMany(layer => layer);
     static Vector3 Player => Drawn.OfType<PlayerAnimation2>().Single().Position;
-
-    static IPhysicsComponent Thing(PXObjectType type)
-    {
-        BoundingBox everywhere = new(new Vector3(-50000, -50000, -500), new Vector3(50000, 50000, 500));
-        return PhysicsEngine.dynamicObjectsTree.GetIntersection(everywhere).Concat(PhysicsEngine.staticObjectsTree.GetIntersection(everywhere))
-            .OfType<IPhysicsComponent>().FirstOrDefault(p => p.ObjType == type);
-    }
 
     static NpcAnimation AntNear(float x, float y) =>
         Drawn.OfType<NpcAnimation>().OrderBy(a => Vector2.Distance(new Vector2(a.Position.X, a.Position.Y), new Vector2(x, y))).First();
