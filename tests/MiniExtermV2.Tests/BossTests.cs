@@ -37,8 +37,6 @@ public class BossTests
     static Vector3 BossAt => Boss.GetComponent<PositionInformationComponent>().Position;
     static PlayerAnimation2 Player => Drawn.OfType<PlayerAnimation2>().Single();
 
-    static readonly Vector2 Left = new(-1, 0), Right = new(1, 0), Up = new(0, -1), Down = new(0, 1);
-
     // the boss level after its countdown
     void Fight()
     {

@@ -160,6 +160,9 @@ public sealed class TriggerRecorder : IComponent, IDisposable
 /// <summary>Where things stand in a level: the cells of the maps in tools/make_levels.py, and the level's physical objects.</summary>
 public static class Level
 {
+    /// <summary>The ways the player is walked: the directions a test holds.</summary>
+    public static readonly Vector2 Left = new(-1, 0), Right = new(1, 0), Up = new(0, -1), Down = new(0, 1);
+
     /// <summary>Where an object standing in cell (c, r) of a map has its feet.</summary>
     public static Vector3 Spot(int c, int r) => new(192 * c, 192 * r - 32, 0);
 

@@ -60,8 +60,6 @@ public class NpcTests
     static Entity PlayerEntity => ScreenManager.currentScreen.entities.Single(e => e.GetComponent<PlayerHealth>() != null);
     static InGameUI Hud => GraphicsEngine.inGameUI;
 
-    /// <summary>Where objects stand in a map cell.</summary>
-
     static Entity Ant<TState>() where TState : NpcState =>
         ScreenManager.currentScreen.entities.Single(e => e.GetComponent<NpcState>()?.GetType() == typeof(TState));
 

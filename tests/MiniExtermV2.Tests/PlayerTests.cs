@@ -14,7 +14,6 @@ namespace MiniExtermV2.Tests;
 public class PlayerTests
 {
     readonly GameFixture game;
-    static readonly Vector2 Left = new(-1, 0), Right = new(1, 0), Up = new(0, -1), Down = new(0, 1);
 
     public PlayerTests(GameFixture game)
     {
@@ -60,9 +59,11 @@ public class PlayerTests
     [Fact]
     public void ThePotIsPickedUpCarriedAndThrownAndItsBlastHurtsAnAnt()
     {
+        int pots = Physical().Count(p => p.ObjType == PXObjectType.ThrowableBlock);
         game.Hold(Right, 1200);
         game.PressOk();
         game.Run(600);
+        Assert.Equal(pots - 1, Physical().Count(p => p.ObjType == PXObjectType.ThrowableBlock));
         Assert.Equal(Player.X + 0.5f, Thing(PXObjectType.PickedUpBlock).GetPosition().X, 1);
 
         // the ant from the lower left waits where the pot comes down
