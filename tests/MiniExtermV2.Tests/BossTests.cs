@@ -1,3 +1,4 @@
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.Graphics;
@@ -37,10 +38,12 @@ public class BossTests
     static Vector3 BossAt => Boss.GetComponent<PositionInformationComponent>().Position;
     static PlayerAnimation2 Player => Drawn.OfType<PlayerAnimation2>().Single();
 
-    // the boss level after its countdown
+    // the boss level after its countdown; its ants' wandering drawn the same each run, as the fight below is a script, not dodged by eye
     void Fight()
     {
         game.Show(new LevelScreen(LivingRoom, BossLevel));
+        foreach (Entity ant in ScreenManager.currentScreen.entities.Where(e => e.GetComponent<NpcAiChaseBase>() != null))
+            typeof(NpcAiChaseBase).GetField("random", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ant.GetComponent<NpcAiChaseBase>(), new Random(7));
         game.Run(6500);
     }
 

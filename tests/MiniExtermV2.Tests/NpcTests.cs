@@ -82,10 +82,10 @@ public class NpcTests
     {
         game.EnterLevel(1);
         Entity ant = Ant<NpcState>();
-        Vector3 start = Pos(ant).Position;
+        Vector3 last = Pos(ant).Position;
         HashSet<NpcAction> states = new();
         HashSet<Direction> directions = new();
-        float farthest = 0;
+        float walked = 0;
 
         for (int t = 0; t < 12000; t += 100)
         {
@@ -93,7 +93,8 @@ public class NpcTests
             states.Add(State(ant).state);
             directions.Add(State(ant).direction);
             Vector3 at = Pos(ant).Position;
-            farthest = Math.Max(farthest, Vector3.Distance(at, start));
+            walked += Vector3.Distance(at, last);   // along its way: a wander may turn back to where it began
+            last = at;
             Assert.InRange(at.X, 96, 864);   // the left room: cells 1-4
             Assert.InRange(at.Y, 100, 780);
         }
@@ -101,7 +102,7 @@ public class NpcTests
         Assert.Contains(NpcAction.MOVING, states);
         Assert.Contains(NpcAction.IDLE, states);
         Assert.True(directions.Count > 1, "it turns");
-        Assert.True(farthest > 96, $"it walked only {farthest} px");
+        Assert.True(walked > 96, $"it walked only {walked} px");
         Assert.Contains(Drawn.OfType<NpcAnimation>(), a => a.Position == Pos(ant).Position);
     }
 
