@@ -42,8 +42,8 @@ public class BossTests
     void Fight()
     {
         game.Show(new LevelScreen(LivingRoom, BossLevel));
-        foreach (Entity ant in ScreenManager.currentScreen.entities.Where(e => e.GetComponent<NpcAiChaseBase>() != null))
-            typeof(NpcAiChaseBase).GetField("random", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ant.GetComponent<NpcAiChaseBase>(), new Random(7));
+        foreach (NpcAiChaseBase ai in ScreenManager.currentScreen.entities.Select(e => e.GetComponent<NpcAiChaseBase>()).Where(ai => ai != null))
+            typeof(NpcAiChaseBase).GetField("random", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ai, new Random(7));
         game.Run(6500);
     }
 
