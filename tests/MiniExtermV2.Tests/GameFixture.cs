@@ -175,6 +175,11 @@ public static class Level
     }
 
     public static IPhysicsComponent Thing(PXObjectType type) => Physical().FirstOrDefault(p => p.ObjType == type);
+
+    /// <summary>The texture an image draws.</summary>
+    public static Microsoft.Xna.Framework.Graphics.Texture2D Texture(MiniExterm_v2.Components.Graphics.GxStaticImage image) =>
+        (Microsoft.Xna.Framework.Graphics.Texture2D)typeof(MiniExterm_v2.Components.Graphics.GxStaticImage)
+            .GetField("image", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(image);
 }
 
 [CollectionDefinition("Game")]

@@ -1,8 +1,11 @@
+using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Components.Graphics;
 using MiniExterm_v2.Components.NPC;
 using MiniExterm_v2.Components.Player;
+using MiniExterm_v2.Entities;
 using MiniExterm_v2.State;
 using MiniExterm_v2.Subsystems.Graphics;
 using MiniExterm_v2.Subsystems.Physics;
@@ -67,5 +70,20 @@ public class LevelTests
         Assert.Contains(Drawn, c => c.GetType().Name == "AiUiAnActionSelector");
         Assert.InRange(GraphicsEngine.inGameUI.SecondsRemaining, 1, 180);
         Assert.Equal(12, GraphicsEngine.inGameUI.MaxHealth);
+    }
+
+    [Fact]
+    public void TheMinimapOfALargeLevelKeepsAJarInItsLastCellOnTheMap()
+    {
+        // 40 x 10 cells, from their corner walls, with the jar in the bottom right cell inside them; the bounds as LevelFactory buffers them
+        var walls = new MiniExterm_v2_Content.Readers.LevelWalls { WallTiles = [new(), new() { StartLocationX = 39 * 192, StartLocationY = 9 * 192 }] };
+        var floor = new MiniExterm_v2_Content.Readers.LevelFloor { FloorTiles = [] };
+        var blocks = new MiniExterm_v2_Content.Readers.LevelBlocks { MapBlocks = [new MiniExterm_v2_Content.Readers.CookieJar { StartLocationX = 38 * 192, StartLocationY = 8 * 192 }] };
+        object[] args = [walls, floor, blocks, -200f, 39 * 192 + 200f, -200f, 9 * 192 + 200f, 200, 0f, 0f];
+
+        Texture2D minimap = (Texture2D)typeof(LevelFactory).GetMethod("CreateMinimap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+        Assert.Equal(new Point(600, 150), new Point(minimap.Width, minimap.Height));
+        minimap.Dispose();
     }
 }

@@ -67,9 +67,6 @@ public class NpcTests
     static PositionInformationComponent Pos(Entity ant) => ant.GetComponent<PositionInformationComponent>();
     static Vector3 PlayerCentre => Player.Position + new Vector3(0, -42, 0);
 
-    static Texture2D Texture(GxStaticImage image) =>
-        (Texture2D)typeof(GxStaticImage).GetField("image", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(image);
-
     void RunUntil(Func<bool> done, int maxMilliseconds)
     {
         for (int elapsed = 0; !done() && elapsed < maxMilliseconds; elapsed += 16)
@@ -115,7 +112,7 @@ public class NpcTests
 
         RunUntil(() => State(ant).state == NpcAction.DETECTING, 1000);
         game.Run(32);
-        Assert.Contains(Drawn.OfType<GxStaticImage>(), i => i.Layer == GRAPHICS_LAYER.FRONT3 && i.Position == Pos(ant).Position && i.Alpha > 0);
+        Assert.Single(Drawn.OfType<GxStaticImage>(), i => i.Layer == GRAPHICS_LAYER.FRONT3 && i.Position == Pos(ant).Position && i.Alpha > 0);   // one bubble, not one a frame
 
         List<Vector3> path = new();
         bool chased = false;

@@ -685,7 +685,7 @@ namespace MiniExterm_v2.Factories
             _background_wall.AddComponent(_bg_wall_pic);
             var _bg_wall_spr = new GxStaticImage(_bg_wall_pic, _bg_wall_tex, new Vector2(_bg_wall_tex.Width, _bg_wall_tex.Height), _bg_wall_tex.Bounds, GRAPHICS_LAYER.MAIN);
             _bg_wall_spr.Alpha = 0f;
-            _foreground.AddComponent(_bg_wall_spr);
+            _background_wall.AddComponent(_bg_wall_spr);
 
             var _bg_wall_show = new GxShowOnEvent(_bg_wall_spr, (int)CUTSCENE_LIST.SCENE_6);
             _background_wall.AddComponent(_bg_wall_show);
@@ -749,7 +749,7 @@ namespace MiniExterm_v2.Factories
             _alex_s.AddComponent(_sweat_fade_in_1);
 
             var _sweat_fade_in_2 = new GxLinearFadeInOnEvent((int)CUTSCENE_LIST.SCENE_6, _alex_sweat_spr, 19 * 1000, 0.5 * 1000);
-            _sweat_fade_in_1.IsSystemComponent = true;
+            _sweat_fade_in_2.IsSystemComponent = true;
             _alex_s.AddComponent(_sweat_fade_in_2);
 
             var _sweat_move_1 = new EventLinearMovement(_alex_s, (int)CUTSCENE_LIST.SCENE_6, _alex_sweat_pic, _alex_sweat_pic.Position, _alex_sweat_pic.Position + new Vector3(0, 50, 0), 9 * 1000, 2 * 1000, false, false);
@@ -765,7 +765,7 @@ namespace MiniExterm_v2.Factories
             _alex_s.AddComponent(_sweat_fade_out_1);
 
             var _sweat_fade_out_2 = new GxLinearFadeOutOnEvent((int)CUTSCENE_LIST.SCENE_6, _alex_sweat_spr, 21 * 1000, 0.5 * 1000);
-            _sweat_fade_out_1.IsSystemComponent = true;
+            _sweat_fade_out_2.IsSystemComponent = true;
             _alex_s.AddComponent(_sweat_fade_out_2);
 
             Texture2D _alex_exp_1 = ContentLoader.Load<Texture2D>("Screens/NewGameCutScene/Scene6/angry_expression");

@@ -58,7 +58,8 @@ namespace MiniExterm_v2.Components.AI
                     curr = length;
                     done = true;
                 }
-                AudioManager.PlaySound(sound);
+                if (amount > 0)
+                    AudioManager.PlaySound(sound);
                 textGx.Text = text.Substring(0, curr);
             }
         }

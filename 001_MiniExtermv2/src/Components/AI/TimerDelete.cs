@@ -28,7 +28,7 @@ namespace MiniExterm_v2.Components.AI
 
         public override void Update(GameTime time)
         {
-            elapsed += time.ElapsedGameTime.Milliseconds;
+            elapsed += time.ElapsedGameTime.TotalMilliseconds;
             if (elapsed > delay)
                 entity.Dispose = true;
         }

@@ -16,6 +16,7 @@ namespace MiniExterm_v2.Components.Graphics
         private int duration;
         private int elapsed;
         private int startDelay;
+        private Vector3 shakeOffset;   // the offset the last shake added, taken back before the next
 
         public GxShake(PositionInformationComponent c, Rectangle area)
         {
@@ -74,10 +75,17 @@ namespace MiniExterm_v2.Components.Graphics
                 }
                 else
                 {
-                    posInfo.Position = posInfo.Position + new Vector3(
-                        rand.Next((int)(-size.X / 2), (int)(size.X / 2)),
-                        rand.Next((int)(-size.Y / 2), (int)(size.Y / 2)), 0);
+                    Vector3 offset = new Vector3(
+                        rand.Next((int)(-size.X / 2), (int)(size.X / 2) + 1),
+                        rand.Next((int)(-size.Y / 2), (int)(size.Y / 2) + 1), 0);
+                    posInfo.Position += offset - shakeOffset;
+                    shakeOffset = offset;
                 }
+            }
+            else
+            {
+                posInfo.Position -= shakeOffset;
+                shakeOffset = Vector3.Zero;
             }
         }
 

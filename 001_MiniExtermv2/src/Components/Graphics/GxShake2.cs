@@ -85,7 +85,7 @@ namespace MiniExterm_v2.Components.Graphics
                     else
                     {
                         //Alter the entities offset
-                        comp.Offset += new Vector2(rand.Next((int)-size.X / 2, (int)size.X / 2), rand.Next((int)-size.Y / 2, (int)size.Y / 2)); //Create a new random position within the bounds of the area.
+                        comp.Offset = start + new Vector2(rand.Next((int)-size.X / 2, (int)size.X / 2 + 1), rand.Next((int)-size.Y / 2, (int)size.Y / 2 + 1)); //Create a new random position within the bounds of the area, around the start.
                     }
                 }
                 else

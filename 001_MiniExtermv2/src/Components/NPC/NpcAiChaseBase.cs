@@ -435,7 +435,7 @@ namespace MiniExterm_v2.Components.NPC
                 chasePath = PhysicsEngine.navMesh.GetPath(posInfo.Position, detector.Target);
             }
             else
-            if (state.state == Action.DETECTING)
+            if (state.state == Action.DETECTING && prevAction != Action.DETECTING)
             {
                 stateDuration = DetectDuration;
 

@@ -93,8 +93,8 @@ namespace MiniExterm_v2.Components.NPC
         {
             int anim = CurrentAnimation();
 
-            //restart when the action or the animation changes
-            if (prevAction != state.state || prevAnimation != anim)
+            //restart when the animation changes, or the action does and the animation loops (one that holds its last frame plays once)
+            if (prevAnimation != anim || (prevAction != state.state && Loops(anim)))
             {
                 elapsed = 0;
                 currFrame = 0;

@@ -167,9 +167,10 @@ namespace MiniExterm_v2.Components.Physics
                 }
                 Vector2 boxCenter = new Vector2
                 (thisBox.Min.X + thisBox.Max.X, thisBox.Min.Y + thisBox.Max.Y) / 2.0f;
+                center = ClosestPoint(sphere, thisBox) + boxCenter;
 
                 fromCenterToBox = new Vector2
-                    (boxCenter.X - center.X, boxCenter.Y - center.Y);
+                    (sphere.Center.X - center.X, sphere.Center.Y - center.Y);
                 distance = fromCenterToBox.Length();
 
                 distance = distance - sphere.Radius;

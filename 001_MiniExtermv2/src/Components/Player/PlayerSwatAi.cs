@@ -52,6 +52,7 @@ namespace MiniExterm_v2.Components.Player
             base.UnRegister();
 
             GameController.UnRegister(this);
+            sphere.UnRegister();
         }
 
         public override void Update(GameTime time)

@@ -36,7 +36,7 @@ namespace MiniExterm_v2.Utilities
                 return null;
             }
 
-            Stream stream = File.OpenRead(savePath);
+            using Stream stream = File.OpenRead(savePath);
 
             XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
             XmlReaderSettings settings = new XmlReaderSettings();

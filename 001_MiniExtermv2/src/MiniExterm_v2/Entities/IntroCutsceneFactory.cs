@@ -231,7 +231,7 @@ namespace MiniExterm_v2.Entities
             BackParticleRock4Right.AddComponent(showComponentRock4BackgroundRocksImageLeft);
             BackParticleRock4Right.AddComponent(showComponentRock4BackgroundRocksImageRight);
             BackParticleRock4Right.AddComponent(bpr4l);
-            BackParticleRock3Right.AddComponent(bpr4r);
+            BackParticleRock4Right.AddComponent(bpr4r);
             BackParticleRock4Right.AddComponent(picBackParticleRock4Left);
             BackParticleRock4Right.AddComponent(picBackParticleRock4Right);
 

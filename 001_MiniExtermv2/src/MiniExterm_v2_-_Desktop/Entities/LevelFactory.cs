@@ -514,8 +514,13 @@ namespace MiniExterm_v2.Entities
                 if (tile.GetType() == typeof(MiniExterm_v2_Content.Readers.CookieJar))
                 {
                     int x = (int)((tile.StartLocationX - minX + 32) * scaleX);
-                    int y = (int)((tile.StartLocationY - minY + 64) * scaleY) * result.Width;
+                    int y = (int)((tile.StartLocationY - minY + 64) * scaleY);
+                    if ((x + cookieJarImage.Width) > result.Width)
+                        x = result.Width - cookieJarImage.Width;
+                    if ((y + cookieJarImage.Height) > result.Height)
+                        y = result.Height - cookieJarImage.Height;
 
+                    y *= result.Width;
                     int x1y = x + y;
 
                     for (int i = 0; i < cookieJarImage.Height; ++i)

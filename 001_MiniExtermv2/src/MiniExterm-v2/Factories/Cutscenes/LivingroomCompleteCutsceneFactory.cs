@@ -261,7 +261,7 @@ namespace MiniExterm_v2.Factories.Cutscenes
             peoplePopTalk2.IsSystemComponent = true;
             people.AddComponent(peoplePopTalk2);
             GxLinearFadeOutOnEvent peoplePopOutTalk2 = new GxLinearFadeOutOnEvent(3, peopleTalking, 13000);
-            peoplePopTalk2.IsSystemComponent = true;
+            peoplePopOutTalk2.IsSystemComponent = true;
             people.AddComponent(peoplePopOutTalk2);
 
             Texture2D ex = ContentLoader.Load<Texture2D>(@"Screens/LivingroomComplete/Scene2/expression");

@@ -50,7 +50,7 @@ namespace MiniExterm_v2.Components.Triggers
         {
             if (started)
             {
-                elapsed += time.ElapsedGameTime.Milliseconds;
+                elapsed += time.ElapsedGameTime.TotalMilliseconds;
 
                 if (!triggered && elapsed > duration)
                 {

@@ -204,6 +204,7 @@ namespace MiniExterm_v2.Subsystems.Physics
         /// </summary>
         public void ClearFast()
         {
+            Count = 0;
             entities.Clear();
             root = new QuadTreeNode(Capacity, min, max);
         }

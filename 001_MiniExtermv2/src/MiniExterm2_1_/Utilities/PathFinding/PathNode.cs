@@ -17,7 +17,7 @@ namespace MiniExterm_v2.Utilities
         }
         int IComparable<PathNode>.CompareTo(PathNode obj)
         {
-            return (int)(obj.FScore - this.FScore);
+            return obj.FScore.CompareTo(this.FScore);
         }
     }
 }

@@ -160,6 +160,7 @@ namespace MiniExterm_v2.Components.AI {
                 alpha = 1.0f - (float)(elapsed - pulseTime) / (float)(pulseTime);
             } else {
                 elapsed = 0;
+                alpha = 0.0f;
             }
             alpha = alpha * (1.0f - minAlpha) + minAlpha;
         }

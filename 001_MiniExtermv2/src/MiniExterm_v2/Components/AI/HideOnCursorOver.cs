@@ -71,6 +71,7 @@ namespace MiniExterm_v2.Components.AI {
 
                     if (alpha < 0.0) {
                         alpha = 0.0;
+                        img.Alpha = 0.0f;
                         return;
                     } else if (alpha > 1.0) {
                         alpha = 1.0;

@@ -54,15 +54,17 @@ namespace MiniExterm_v2.Components.AI
                     return;
                 else if(mode == Mode.REPEAT)
                 {                     
+                    elapsed -= waypoints[current].startTime - waypoints[0].startTime;   // the loop starts again
                     current = 0;
                     delta = waypoints[current + 1].startTime - waypoints[current].startTime;
                 }
             }
 
             double weight = (elapsed - startTime - waypoints[current].startTime) / delta;
+            float along = MathHelper.Clamp((float)weight, 0f, 1f);   // held at the segment's ends: before the start, and once past its end
 
-            posInfo.Position = (float)(1.0 - weight) * waypoints[current].position + 
-                                 (float)weight       * waypoints[current+1].position;
+            posInfo.Position = (1f - along) * waypoints[current].position + 
+                                 along       * waypoints[current+1].position;
 
             if(weight > 1.0)
             {

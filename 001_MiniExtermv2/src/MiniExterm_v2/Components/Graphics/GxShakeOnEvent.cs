@@ -22,6 +22,7 @@ namespace MiniExterm_v2.Components.Graphics
         private int duration; // how long to shake for
         private int elapsed; // time elapsed since started
         private int startDelay; // wait this much before shaking
+        private Vector3 shakeOffset; // the offset the last shake added, taken back before the next
 
         /// <summary>
         /// Create a Rectangular area shaker on event
@@ -114,10 +115,17 @@ namespace MiniExterm_v2.Components.Graphics
                     }
                     else
                     {
-                        posInfo.Position += new Vector3(rand.Next((int)(-size.X / 2),
-                            (int)(size.X / 2)), rand.Next((int)(-size.Y / 2),
-                            (int)(size.Y / 2)), 0);
+                        Vector3 offset = new Vector3(rand.Next((int)(-size.X / 2),
+                            (int)(size.X / 2) + 1), rand.Next((int)(-size.Y / 2),
+                            (int)(size.Y / 2) + 1), 0);
+                        posInfo.Position += offset - shakeOffset;
+                        shakeOffset = offset;
                     }
+                }
+                else
+                {
+                    posInfo.Position -= shakeOffset;
+                    shakeOffset = Vector3.Zero;
                 }
             }
         }

@@ -104,7 +104,7 @@ namespace MiniExterm_v2.Components.Physics
             Vector3 effectiveNormal = supposedCollision.Center - otherSphere.Center;
             effectiveNormal.Z = 0;
             float tp = effectiveNormal.Length();
-            tp -= supposedCollision.Radius;
+            tp -= supposedCollision.Radius + otherSphere.Radius;
             Vector3 normal = effectiveNormal;
             while (Math.Abs(tp) > .01 && normal.Length() > .01)
             {
@@ -121,7 +121,7 @@ namespace MiniExterm_v2.Components.Physics
                 }
                 effectiveNormal = supposedCollision.Center - otherSphere.Center;
                 tp = effectiveNormal.Length();
-                tp -= supposedCollision.Radius;
+                tp -= supposedCollision.Radius + otherSphere.Radius;
             }
             if (Math.Abs(effectiveNormal.X) > Math.Abs(effectiveNormal.Y))
             {

@@ -204,8 +204,9 @@ namespace MiniExterm_v2.Components.Physics
                 }
 
                 center = new Vector2(node.Min.X + node.Max.X, node.Min.Y + node.Max.Y) / 2;
+                point2 = ClosestPoint(sphere, node) + center;
 
-                val = new Vector2(center.X - point2.X, center.Y - point2.Y);
+                val = new Vector2(sphere.Center.X - point2.X, sphere.Center.Y - point2.Y);
                 dist = val.Length();
                 dist = dist - sphere.Radius;
             }

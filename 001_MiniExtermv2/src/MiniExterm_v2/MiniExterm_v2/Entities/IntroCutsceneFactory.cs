@@ -887,10 +887,10 @@ namespace MiniExterm_v2.Entities
                 Texture2D floor3 = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/laugh3");
                 Texture2D floor4 = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/laugh4");
 
-                GxStaticImage final3a = new GxStaticImage(pos1, floor1, new Vector2(floor1.Bounds.X, floor1.Bounds.Y), floor1.Bounds, GRAPHICS_LAYER.FRONT3);
-                GxStaticImage final4a = new GxStaticImage(pos2, floor2, new Vector2(floor2.Bounds.X, floor2.Bounds.Y), floor2.Bounds, GRAPHICS_LAYER.FRONT3);
-                GxStaticImage final5a = new GxStaticImage(pos3, floor3, new Vector2(floor3.Bounds.X, floor3.Bounds.Y), floor3.Bounds, GRAPHICS_LAYER.FRONT3);
-                GxStaticImage final6a = new GxStaticImage(pos4, floor4, new Vector2(floor4.Bounds.X, floor4.Bounds.Y), floor4.Bounds, GRAPHICS_LAYER.FRONT3);
+                GxStaticImage final3a = new GxStaticImage(pos1, floor1, new Vector2(floor1.Width, floor1.Height), floor1.Bounds, GRAPHICS_LAYER.FRONT3);
+                GxStaticImage final4a = new GxStaticImage(pos2, floor2, new Vector2(floor2.Width, floor2.Height), floor2.Bounds, GRAPHICS_LAYER.FRONT3);
+                GxStaticImage final5a = new GxStaticImage(pos3, floor3, new Vector2(floor3.Width, floor3.Height), floor3.Bounds, GRAPHICS_LAYER.FRONT3);
+                GxStaticImage final6a = new GxStaticImage(pos4, floor4, new Vector2(floor4.Width, floor4.Height), floor4.Bounds, GRAPHICS_LAYER.FRONT3);
                 final3a.Alpha = 0.0f;
                 final4a.Alpha = 0.0f;
                 final5a.Alpha = 0.0f;

@@ -91,6 +91,7 @@ namespace MiniExterm_v2.Components.Triggers
                         func2(posInfo);
                     }
                     triggered = false;
+                    elapsed = 0;
                 }
             }
         }

@@ -465,7 +465,7 @@ namespace MiniExterm_v2.Components.Player
 
                 if (pushing)
                 {
-                    float delta = pushingElapsed / pushingDuration;
+                    float delta = MathHelper.Max(pushingElapsed / pushingDuration, 0f);
                     pushingElapsed += time.ElapsedGameTime.Milliseconds;
                     float t = pushingElapsed / pushingDuration;
                     if (t > 1f)

@@ -52,7 +52,7 @@ namespace MiniExterm_v2.Components.Graphics
         {
             if (triggered && !finished)
             {
-                elapsed += time.ElapsedGameTime.Milliseconds;
+                elapsed += time.ElapsedGameTime.TotalMilliseconds;
 
                 double per = (elapsed - startTime) / duration;
 

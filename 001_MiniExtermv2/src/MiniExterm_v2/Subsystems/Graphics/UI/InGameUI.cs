@@ -63,6 +63,7 @@ namespace MiniExterm_v2.Subsystems.Graphics.UI
         private GxStaticImage miniMapRevealed;
         private GxStaticImage miniMapBoarder;
         private Texture2D revealed;
+        private Texture2D boarder;
         private Texture2D miniMapTex;
         float scaleX;
         float scaleY;
@@ -114,7 +115,7 @@ namespace MiniExterm_v2.Subsystems.Graphics.UI
             Texture2D bottom = ContentLoader.Load<Texture2D>("Screens/Levels/Pause/boarder_bottom");
             Texture2D br = ContentLoader.Load<Texture2D>("Screens/Levels/Pause/boarder_br");
 
-            Texture2D boarder = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, miniMap.Width + 34, miniMap.Height + 34);
+            boarder = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, miniMap.Width + 34, miniMap.Height + 34);
             Color[] dat = new Color[boarder.Width * boarder.Height];
             boarder.SetData<Color>(dat);
 
@@ -307,6 +308,11 @@ namespace MiniExterm_v2.Subsystems.Graphics.UI
             action.UnRegister();
             action = null;
 
+            // the textures made for this level
+            miniMapTex.Dispose();
+            revealed.Dispose();
+            boarder.Dispose();
+
             UnRegister();
         }
 
@@ -386,7 +392,7 @@ namespace MiniExterm_v2.Subsystems.Graphics.UI
                 }
                 else if (flashElapsed < flashFadeOut)
                 {
-                    redShade.Alpha = 1 - (float)(flashElapsed - flashFadeIn) / flashFadeOut; 
+                    redShade.Alpha = 1 - (float)(flashElapsed - flashFadeIn) / (flashFadeOut - flashFadeIn); 
                 }
                 else
                 {

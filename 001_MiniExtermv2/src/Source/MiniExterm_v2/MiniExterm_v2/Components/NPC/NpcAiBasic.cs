@@ -31,7 +31,7 @@ namespace MiniExterm_v2.Components.NPC
             this.bounds = b;
             this.waitTime = waitTime;
             this.walkTime = walkTime;
-            rand = new Random(DateTime.Now.Millisecond);
+            rand = new Random();
             elapsedSinceDirChange = 0;
             dirChangeDuration = 500;
             this.ent = ent;
