@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
 
 using MiniExterm_v2.Components;
 using MiniExterm_v2.Entities;
@@ -133,5 +135,13 @@ namespace MiniExterm_v2.Subsystems.Screen
                 currentScreen.UnloadContent();
             }
         }
+    }
+
+    public enum CUTSCENE
+    {
+        INTRODUCTION,
+        LIVINGROOM_BOSS,
+        NEW_GAME,
+        LIVINGROOM_COMPLETE,
     }
 }
