@@ -26,7 +26,7 @@ namespace MiniExterm_v2.Entities
             e.AddComponent(new PositionInformationComponent { Position = new Microsoft.Xna.Framework.Vector3(960.0f, 1080.0f, 0.0f) }); // Set Top of screen
             Texture2D t = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1);
             t.SetData(new Color[] { new Color(0.0f, 0.0f, 0.0f, 1.0f) });
-            GxStaticImage blackScreen = new GxStaticImage((PositionInformationComponent)e.GetComponent<PositionInformationComponent>(), t, new Vector2(1920.0f, 1080.0f), t.Bounds, GRAPHICS_LAYER.FRONT2, true);
+            GxStaticImage blackScreen = new GxStaticImage(e.GetComponent<PositionInformationComponent>(), t, new Vector2(1920.0f, 1080.0f), t.Bounds, GRAPHICS_LAYER.FRONT2, true);
             blackScreen.Alpha = 0;
             e.AddComponent(blackScreen);
             e.AddComponent(new GxShowOnEvent(blackScreen, Events.CUTSCENE_INTRO_RESET));
@@ -139,7 +139,7 @@ namespace MiniExterm_v2.Entities
             e.AddComponent(new PositionInformationComponent { Position = new Microsoft.Xna.Framework.Vector3(960.0f, 1080.0f, 0.0f) }); // Set Top of screen
             Texture2D t = new Texture2D(GraphicsEngine.graphics.GraphicsDevice, 1, 1);
             t.SetData(new Color[] { new Color(0.0f, 0.0f, 0.0f, 1.0f) });
-            GxStaticImage blackScreen = new GxStaticImage((PositionInformationComponent)e.GetComponent<PositionInformationComponent>(), t, new Vector2(1920.0f, 1080.0f), t.Bounds, GRAPHICS_LAYER.FRONT3, true);
+            GxStaticImage blackScreen = new GxStaticImage(e.GetComponent<PositionInformationComponent>(), t, new Vector2(1920.0f, 1080.0f), t.Bounds, GRAPHICS_LAYER.FRONT3, true);
             blackScreen.Alpha = 0;
             e.AddComponent(blackScreen);
             e.AddComponent(new GxShowOnEvent(blackScreen, 10));

@@ -152,12 +152,12 @@ namespace MiniExterm_v2.Components.AI {
 
 
         public void UpdatePulse(GameTime time) {
-            elapsed += (int)(time.ElapsedGameTime.Milliseconds);
-            totalElapsed += (int)(time.ElapsedGameTime.Milliseconds);
+            elapsed += time.ElapsedGameTime.Milliseconds;
+            totalElapsed += time.ElapsedGameTime.Milliseconds;
             if (elapsed < pulseTime) {
-                alpha = (float)(elapsed) / (float)(pulseTime);
+                alpha = elapsed / pulseTime;
             } else if (elapsed < pulseTime * 2) {
-                alpha = 1.0f - (float)(elapsed - pulseTime) / (float)(pulseTime);
+                alpha = 1.0f - (elapsed - pulseTime) / pulseTime;
             } else {
                 elapsed = 0;
                 alpha = 0.0f;

@@ -70,7 +70,7 @@ namespace MiniExterm_v2.Components.AI
                 if (!finished)
                 {
                     elapsed += time.ElapsedGameTime.Milliseconds;
-                    double t = (elapsed - startTime) / (double)duration;
+                    double t = (elapsed - startTime) / duration;
                     if (t < 0)
                     {
                         t = 0;

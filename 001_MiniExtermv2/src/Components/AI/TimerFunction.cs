@@ -27,7 +27,7 @@ namespace MiniExterm_v2.Components.AI {
         }
 
         public override void Update(GameTime time) {
-            elapsed += (int)(time.ElapsedGameTime.Milliseconds);
+            elapsed += time.ElapsedGameTime.Milliseconds;
             if (!fired && elapsed > delay) {
                 func(param);
                 // For now, will fire once and become dead

@@ -26,7 +26,7 @@ namespace MiniExterm_v2.Components.Graphics {
         }
 
         public override void Draw(GameTime time) {
-            elapsed += (int)(time.ElapsedGameTime.Milliseconds);
+            elapsed += time.ElapsedGameTime.Milliseconds;
             if (elapsed > wrapTime) {
                 elapsed = 0;
             }

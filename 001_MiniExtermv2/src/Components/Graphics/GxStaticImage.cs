@@ -44,7 +44,7 @@ namespace MiniExterm_v2.Components.Graphics
         {
             if (stretch)
             {
-                Rectangle bounds = new Rectangle((int)(positionInformation.Position.X - (float)(this.Size.X * Scale) / 2.0f + Offset.X),
+                Rectangle bounds = new Rectangle((int)(positionInformation.Position.X - this.Size.X * Scale / 2.0f + Offset.X),
                                          (int)(positionInformation.Position.Y - this.Size.Y * Scale + Offset.Y),
                                          (int)(this.Size.X*Scale),
                                          (int)(this.Size.Y*Scale));
@@ -53,7 +53,7 @@ namespace MiniExterm_v2.Components.Graphics
             }
             else
             {
-                Vector2 position = new Vector2(positionInformation.Position.X - (float)Size.X * Scale / 2.0f + Offset.X,
+                Vector2 position = new Vector2(positionInformation.Position.X - Size.X * Scale / 2.0f + Offset.X,
                                                positionInformation.Position.Y - Size.Y * Scale + Offset.Y);
 
                 GraphicsEngine.spriteBatch.Draw(image, position, Source, Color.White*Alpha, Rotation, Vector2.Zero, Scale, SpriteEffects.None, 0);

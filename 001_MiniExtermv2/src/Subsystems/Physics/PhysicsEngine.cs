@@ -197,9 +197,9 @@ namespace MiniExterm_v2.Subsystems.Physics
             List<IPositional> tmp = dynamicObjectsTree.GetIntersection( radius);
             for (int i = 0; i < tmp.Count(); i++)
             {
-                if ((IPositional)tmp[i] != (IPositional)obj && include.Contains(((IPhysicsComponent)tmp[i]).ObjType))
+                if (tmp[i] != obj && include.Contains(((IPhysicsComponent)tmp[i]).ObjType))
                 {
-                    Vector3 d = (((IPositional)tmp[i]).GetPosition() - radius.Center);
+                    Vector3 d = (tmp[i].GetPosition() - radius.Center);
                     if (d.Length() < maxDistance)
                     {
                         nearest = (IPhysicsComponent)tmp[i];
@@ -211,9 +211,9 @@ namespace MiniExterm_v2.Subsystems.Physics
             List<IPositional> temp = staticObjectsTree.GetIntersection( radius);
             for (int i = 0; i < temp.Count(); i++)
             {
-                if ((IPositional)temp[i] != (IPositional)obj && include.Contains(((IPhysicsComponent)temp[i]).ObjType))
+                if (temp[i] != obj && include.Contains(((IPhysicsComponent)temp[i]).ObjType))
                 {
-                    Vector3 d = ((IPositional)temp[i]).GetPosition() - radius.Center;
+                    Vector3 d = temp[i].GetPosition() - radius.Center;
                     if (d.Length() < maxDistance)
                     {
                         nearest = (IPhysicsComponent)temp[i];
@@ -250,7 +250,7 @@ namespace MiniExterm_v2.Subsystems.Physics
             List<IPositional> tmp = dynamicObjectsTree.GetIntersection(boxForDyn);
             for (int i = 0; i < tmp.Count(); i++)
             {
-                if((IPositional)tmp[i] != (IPositional)ignore && types.Contains(((IPhysicsComponent)tmp[i]).ObjType))
+                if(tmp[i] != ignore && types.Contains(((IPhysicsComponent)tmp[i]).ObjType))
                 {
                     float? val = null;
                     switch(((IPhysicsComponent)tmp[i]).PxType)
