@@ -197,7 +197,7 @@ namespace MiniExterm_v2.Entities
 
             si.Alpha = 0f;
 
-            GxLinearFadeIn fadeFromColor = new GxLinearFadeIn(
+            GxLinearFadeIn fadeToColor = new GxLinearFadeIn(
                 si,
                 start,
                 duration);
@@ -206,7 +206,7 @@ namespace MiniExterm_v2.Entities
 
             #region Add Components
 
-            entity.AddComponent(fadeFromColor);
+            entity.AddComponent(fadeToColor);
             entity.AddComponent(posInfo);
             entity.AddComponent(si);
             #endregion
@@ -242,7 +242,7 @@ namespace MiniExterm_v2.Entities
 
             si.Alpha = 0f;
 
-            GxLinearFadeIn fadeFromColor = new GxLinearFadeIn(
+            GxLinearFadeIn fadeToColor = new GxLinearFadeIn(
                 si,
                 start,
                 duration);
@@ -251,7 +251,7 @@ namespace MiniExterm_v2.Entities
 
             #region Add Components
 
-            entity.AddComponent(fadeFromColor);
+            entity.AddComponent(fadeToColor);
             entity.AddComponent(posInfo);
             entity.AddComponent(si);
             #endregion
@@ -582,7 +582,7 @@ namespace MiniExterm_v2.Entities
             GxStaticImage playButtonOuterBorder = new GxStaticImage(
                 posInfo,
                 boardTex,
-                new Vector2((float)boardTex.Width, (float)boardTex.Height),
+                new Vector2(boardTex.Width, boardTex.Height),
                 boardTex.Bounds,
                 GRAPHICS_LAYER.OVERLAY2);
             playButton.AddComponent(playButtonOuterBorder);

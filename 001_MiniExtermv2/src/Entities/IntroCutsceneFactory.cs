@@ -297,7 +297,7 @@ namespace MiniExterm_v2.Entities
             GxLinearFadeIn fadeSPA =
                 new GxLinearFadeIn(spacePortalAnim, 15000 - 1500, 500);
 
-            GxLinearScale shakeSp = new GxLinearScale(spacePortalAnim,
+            GxLinearScale scaleSp = new GxLinearScale(spacePortalAnim,
                 1f,
                 0,
                 14500 + 1000,
@@ -310,7 +310,7 @@ namespace MiniExterm_v2.Entities
             entity3.AddComponent(destroy3);
 
             entity3.AddComponent(fadeSPA);
-            entity3.AddComponent(shakeSp);
+            entity3.AddComponent(scaleSp);
             entity3.AddComponent(posInfo3);
             entity3.AddComponent(spacePortalAnim);
 
@@ -567,8 +567,8 @@ namespace MiniExterm_v2.Entities
             // Camera reset
             Entity entity_1 = new Entity();
             {
-                EVNTCameraResetOnEvent positioninformation = new EVNTCameraResetOnEvent(8);
-                entity_1.AddComponent(positioninformation);
+                EVNTCameraResetOnEvent cameraReset = new EVNTCameraResetOnEvent(8);
+                entity_1.AddComponent(cameraReset);
             }
             {
                 DeleteOnEvent deletion = new DeleteOnEvent(entity_1, 9);
@@ -580,7 +580,7 @@ namespace MiniExterm_v2.Entities
             Entity entity_2 = new Entity();
             {
                 PositionInformationComponent posinfo = new PositionInformationComponent();
-                posinfo.Position = new Vector3((float)1920 / 2, 842, 0);
+                posinfo.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f, 842, 0);
                 entity_2.AddComponent(posinfo);
 
                 Texture2D textureArgh = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/bg");
@@ -601,7 +601,7 @@ namespace MiniExterm_v2.Entities
             Entity entity_cb = new Entity();
             {
                 PositionInformationComponent posinfo = new PositionInformationComponent();
-                posinfo.Position = new Vector3((float)1920 / 2 - 25, 842, 0);
+                posinfo.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f - 25, 842, 0);
                 entity_cb.AddComponent(posinfo);
 
                 Texture2D textureArgh = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene5/crater");
@@ -616,7 +616,7 @@ namespace MiniExterm_v2.Entities
             // Second Crater
             {
                 PositionInformationComponent posinfo = new PositionInformationComponent();
-                posinfo.Position = new Vector3((float)1920 / 2, 842 - 26, 0);
+                posinfo.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2f, 842 - 26, 0);
                 entity_cb.AddComponent(posinfo);
 
                 Texture2D textureArgh = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/crater");
@@ -737,19 +737,19 @@ namespace MiniExterm_v2.Entities
             // Right Base
             {
                 PositionInformationComponent right_base_posinfo = new PositionInformationComponent();
-                right_base_posinfo.Position = new Vector3((float)(1920 + 400), 942, 0);
+                right_base_posinfo.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH + 400, 942, 0);
                 slide_right.AddComponent(right_base_posinfo);
 
                 Texture2D textureArgh = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/slideinbg_right");
                 GxStaticImage right_slide_back = new GxStaticImage(right_base_posinfo, textureArgh, new Vector2(textureArgh.Width, textureArgh.Height), textureArgh.Bounds, GRAPHICS_LAYER.OVERLAY2);
                 slide_right.AddComponent(right_slide_back);
 
-                EventLinearMovement linm_1 = new EventLinearMovement(slide_right, 8, right_base_posinfo, right_base_posinfo.Position, new Vector3((float)(1920 - textureArgh.Width / 2), 942, 0),
+                EventLinearMovement linm_1 = new EventLinearMovement(slide_right, 8, right_base_posinfo, right_base_posinfo.Position, new Vector3(GraphicsEngine.VIRTUAL_WIDTH - textureArgh.Width / 2, 942, 0),
                 10000 + 2000, 500, false, false);
                 linm_1.IsSystemComponent = true;
                 slide_right.AddComponent(linm_1);
 
-                EventLinearMovement linm_2 = new EventLinearMovement(slide_right, 8, right_base_posinfo, new Vector3((float)(1920 - textureArgh.Width / 2), 942, 0), right_base_posinfo.Position,
+                EventLinearMovement linm_2 = new EventLinearMovement(slide_right, 8, right_base_posinfo, new Vector3(GraphicsEngine.VIRTUAL_WIDTH - textureArgh.Width / 2, 942, 0), right_base_posinfo.Position,
                 10000 + 2000 + 6000, 500, false, false);
                 linm_2.IsSystemComponent = true;
                 slide_right.AddComponent(linm_2);
@@ -765,12 +765,12 @@ namespace MiniExterm_v2.Entities
                 AnAnimation fly_anim = new AnAnimation(fly_posinfo, textureFly, new Vector2(textureFly.Width / 2, textureFly.Height), 25, 2, true, GRAPHICS_LAYER.OVERLAY3);
                 slide_right.AddComponent(fly_anim);
 
-                EventLinearMovement linm_1 = new EventLinearMovement(slide_right, 8, fly_posinfo, fly_posinfo.Position, new Vector3((float)(1920 - textureFly.Width / 2 + 60), 922, 0),
+                EventLinearMovement linm_1 = new EventLinearMovement(slide_right, 8, fly_posinfo, fly_posinfo.Position, new Vector3(GraphicsEngine.VIRTUAL_WIDTH - textureFly.Width / 2 + 60, 922, 0),
                 10000 + 2000, 600, false, false);
                 linm_1.IsSystemComponent = true;
                 slide_right.AddComponent(linm_1);
 
-                EventLinearMovement linm_2 = new EventLinearMovement(slide_right, 8, fly_posinfo, new Vector3((float)(1920 - textureFly.Width / 2 + 60), 922, 0), fly_posinfo.Position,
+                EventLinearMovement linm_2 = new EventLinearMovement(slide_right, 8, fly_posinfo, new Vector3(GraphicsEngine.VIRTUAL_WIDTH - textureFly.Width / 2 + 60, 922, 0), fly_posinfo.Position,
                 10000 + 2000 + 6000, 600, false, false);
                 linm_2.IsSystemComponent = true;
                 slide_right.AddComponent(linm_2);
@@ -778,7 +778,7 @@ namespace MiniExterm_v2.Entities
             // Fly Mouth
             {
                 PositionInformationComponent fly_mouth_posinfo = new PositionInformationComponent();
-                fly_mouth_posinfo.Position = new Vector3((float)(1920 - textureFly.Width / 2 + 60), 770, 0);
+                fly_mouth_posinfo.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH - textureFly.Width / 2 + 60, 770, 0);
                 slide_left.AddComponent(fly_mouth_posinfo);
 
                 Texture2D texture = ContentLoader.Load<Texture2D>("Screens/IntroCutScene/Scene7/fly_mouth");

@@ -347,13 +347,13 @@ namespace MiniExterm_v2.Entities
             fadeCombo.IsSystemComponent = true;
             e.AddComponent(fadeCombo);
 
-            GxLinearFadeOut fadeMulti = new GxLinearFadeOut(gxScoreGained, 500, 1000);
-            fadeMulti.IsSystemComponent = true;
-            e.AddComponent(fadeMulti);
-
-            GxLinearFadeOut fadePnts = new GxLinearFadeOut(gxMulti, 500, 1000);
+            GxLinearFadeOut fadePnts = new GxLinearFadeOut(gxScoreGained, 500, 1000);
             fadePnts.IsSystemComponent = true;
             e.AddComponent(fadePnts);
+
+            GxLinearFadeOut fadeMulti = new GxLinearFadeOut(gxMulti, 500, 1000);
+            fadeMulti.IsSystemComponent = true;
+            e.AddComponent(fadeMulti);
 
             LinearMovementComponent comp = new LinearMovementComponent(
                 e,

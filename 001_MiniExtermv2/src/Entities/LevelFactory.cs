@@ -29,7 +29,7 @@ namespace MiniExterm_v2.Entities
         {
             List<Entity> entities = new List<Entity>();
 
-            string zone = (string)zoneName.Name;
+            string zone = zoneName.Name;
 
             MiniExterm_v2_Content.Readers.LevelInfo levelinfo =
                 ContentLoader.Load<MiniExterm_v2_Content.Readers.LevelInfo>("Levels/" + zone + "/level-" + level.LevelNumber);
@@ -45,7 +45,7 @@ namespace MiniExterm_v2.Entities
             MiniExterm_v2_Content.Readers.NavMesh.NavMesh navmesh =
                 ContentLoader.Load<MiniExterm_v2_Content.Readers.NavMesh.NavMesh>(levelinfo.NavMeshFile);
 
-            float maxX = float.MaxValue, minX = float.MinValue, maxY = float.MaxValue, minY = float.MinValue;
+            float minX = float.MaxValue, maxX = float.MinValue, minY = float.MaxValue, maxY = float.MinValue;
 
             screen.HealthForCookie = levelinfo.HealthForCookies;
             screen.NpcsForCookie = levelinfo.NpcsKilledForCookie;
@@ -54,34 +54,34 @@ namespace MiniExterm_v2.Entities
             //find out min and max of levels boundaries
             foreach (MiniExterm_v2_Content.Readers.WallObject tile in walls.WallTiles)
             {
-                if (tile.StartLocationX > minX)
-                    minX = tile.StartLocationX;
-                if (tile.StartLocationX < maxX)
+                if (tile.StartLocationX > maxX)
                     maxX = tile.StartLocationX;
-                if (tile.StartLocationY > minY)
-                    minY = tile.StartLocationY;
-                if (tile.StartLocationY < maxY)
+                if (tile.StartLocationX < minX)
+                    minX = tile.StartLocationX;
+                if (tile.StartLocationY > maxY)
                     maxY = tile.StartLocationY;
+                if (tile.StartLocationY < minY)
+                    minY = tile.StartLocationY;
             }
             //buffer that value so that mapping will be easier
             int BUFFER = 200;
 
-            minX += BUFFER;
-            maxX -= BUFFER;
-            minY += BUFFER;
-            maxY -= BUFFER;
+            maxX += BUFFER;
+            minX -= BUFFER;
+            maxY += BUFFER;
+            minY -= BUFFER;
 
             float scaleX, scaleY;
 
-            Texture2D minimap = CreateMinimap(walls, floor, blocks, maxX, minX, maxY, minY, BUFFER, out scaleX, out scaleY);
+            Texture2D minimap = CreateMinimap(walls, floor, blocks, minX, maxX, minY, maxY, BUFFER, out scaleX, out scaleY);
 
             //update and set our dynamic quadtree to subsystem
-            PhysicsEngine.dynamicObjectsTree = new QuadTree(5, new Vector3(maxX, maxY, -500), new Vector3(minX, minY, 500), false);
+            PhysicsEngine.dynamicObjectsTree = new QuadTree(5, new Vector3(minX, minY, -500), new Vector3(maxX, maxY, 500), false);
             //update and set our static quadtree to the subsystem
-            PhysicsEngine.staticObjectsTree = new QuadTree(5, new Vector3(maxX, maxY, -500), new Vector3(minX, minY, 500));
+            PhysicsEngine.staticObjectsTree = new QuadTree(5, new Vector3(minX, minY, -500), new Vector3(maxX, maxY, 500));
 
             //create an in-game UI
-            GraphicsEngine.inGameUI = new InGameUI(minimap, scaleX, scaleY, (int)maxX + BUFFER, (int)maxY + BUFFER);
+            GraphicsEngine.inGameUI = new InGameUI(minimap, scaleX, scaleY, (int)minX + BUFFER, (int)minY + BUFFER);
             GraphicsEngine.inGameUI.SecondsRemaining = levelinfo.PlayTime;
 
             if (zoneName.Zone == ZoneInfo.ZoneNames.LivingRoom && level.Type == LevelType.BOSS)
@@ -556,7 +556,7 @@ namespace MiniExterm_v2.Entities
             LoadCommonResources();
 
             ZoneInfo zoneInfo = (ZoneInfo)param[0];
-            string zone = (string)zoneInfo.Name;
+            string zone = zoneInfo.Name;
 
             LoadZoneImages(zone);
 

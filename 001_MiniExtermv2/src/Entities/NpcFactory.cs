@@ -131,7 +131,7 @@ namespace MiniExterm_v2.Entities
         }
         #endregion
         #region Normal Boss Animation
-        public static NpcAnBossGeneral CreateBossGeneral(NpcStateBossGeneral state, PositionInformationComponent posInfo, GRAPHICS_LAYER layer)
+        public static NpcAnBossGeneral CreateBossGeneralAnimation(NpcStateBossGeneral state, PositionInformationComponent posInfo, GRAPHICS_LAYER layer)
         {            
             Texture2D[][] textures = new Texture2D[1][];
             textures[0] = new Texture2D[]
@@ -233,7 +233,7 @@ namespace MiniExterm_v2.Entities
             NpcAiArmouredAnt ai = new NpcAiArmouredAnt(ant, posInfo, state, npcAnim, draggable, health, detectionRadius);
             ant.AddComponent(ai);
                       
-            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, (NpcState)state);
+            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, state);
             ant.AddComponent(audio_npc_walk);
 
             AudioNpcDetect audio_npc_detect = new AudioNpcDetect(posInfo, state);
@@ -269,7 +269,7 @@ namespace MiniExterm_v2.Entities
             NpcAiFireAnt ai = new NpcAiFireAnt(ant, posInfo, state, npcAnim, draggable, health, detectionRadius);
             ant.AddComponent(ai);
             
-            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, (NpcState)state);
+            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, state);
             ant.AddComponent(audio_npc_walk);
             
             AudioNpcDetect audio_npc_detect = new AudioNpcDetect(posInfo, state);
@@ -290,7 +290,7 @@ namespace MiniExterm_v2.Entities
             state.speedModifier = 100.0f;
             npc.AddComponent(state);
 
-            NpcAnBossGeneral npcAnim = NpcFactory.CreateBossGeneral(state, posInfo, GRAPHICS_LAYER.FRONT1);
+            NpcAnBossGeneral npcAnim = NpcFactory.CreateBossGeneralAnimation(state, posInfo, GRAPHICS_LAYER.FRONT1);
             npc.AddComponent(npcAnim);
 
             PxStaticSphere draggable = new PxStaticSphere(posInfo, new BoundingSphere(new Vector3(0, -100, 0), 100));
@@ -306,7 +306,7 @@ namespace MiniExterm_v2.Entities
             NpcAiBossGeneral ai = new NpcAiBossGeneral(npc, posInfo, state, npcAnim, draggable, health, detectionRadius);
             npc.AddComponent(ai);
 
-            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, (NpcState)state, "BossGeneralFootfall");
+            AudioNpcWalk audio_npc_walk = new AudioNpcWalk(posInfo, state, "BossGeneralFootfall");
             npc.AddComponent(audio_npc_walk);
 
             return npc;

@@ -68,17 +68,17 @@ namespace MiniExterm_v2.Components.Physics
         private void FindAndSetPoc(BoundingBox otherBox)
         {
             Vector2 penetration = new Vector2();
-            Vector2 normal = new Vector2();
+            Vector2 point = new Vector2();
             GetBounds();
             BoundingSphere supposedCollision = container.bounds;
-            CollisionInfo(supposedCollision, otherBox, out penetration, out normal);
+            CollisionInfo(supposedCollision, otherBox, out penetration, out point);
             Vector2 effectiveNormal = penetration;
             Vector2 box_halves = new Vector2((otherBox.Min.X + otherBox.Max.X), (otherBox.Min.Y + otherBox.Max.Y)) / 2.0f;
-            Vector2 effectiveNormal2 = normal + box_halves;
-            Vector2 effectiveNormal3 = new Vector2(supposedCollision.Center.X - effectiveNormal2.X, supposedCollision.Center.Y - effectiveNormal2.Y);
-            float tp = effectiveNormal3.Length();
-            tp -= supposedCollision.Radius;
-            while (Math.Abs(tp) > .01 && effectiveNormal.Length() > .01)
+            Vector2 contactPoint = point + box_halves;
+            Vector2 contactToCenter = new Vector2(supposedCollision.Center.X - contactPoint.X, supposedCollision.Center.Y - contactPoint.Y);
+            float distance = contactToCenter.Length();
+            distance -= supposedCollision.Radius;
+            while (Math.Abs(distance) > .01 && effectiveNormal.Length() > .01)
             {
                 effectiveNormal /= 2;
                 if (supposedCollision.Intersects(otherBox))
@@ -91,9 +91,9 @@ namespace MiniExterm_v2.Components.Physics
                     positionInformation.Position -= new Vector3(effectiveNormal, 0);
                     supposedCollision.Center = supposedCollision.Center - new Vector3(effectiveNormal, 0);
                 }
-                effectiveNormal3 = new Vector2(supposedCollision.Center.X - effectiveNormal2.X, supposedCollision.Center.Y - effectiveNormal2.Y);
-                tp = effectiveNormal3.Length();
-                tp -= supposedCollision.Radius;
+                contactToCenter = new Vector2(supposedCollision.Center.X - contactPoint.X, supposedCollision.Center.Y - contactPoint.Y);
+                distance = contactToCenter.Length();
+                distance -= supposedCollision.Radius;
             }
         }
 
@@ -103,10 +103,10 @@ namespace MiniExterm_v2.Components.Physics
             BoundingSphere supposedCollision = container.bounds;
             Vector3 effectiveNormal = supposedCollision.Center - otherSphere.Center;
             effectiveNormal.Z = 0;
-            float tp = effectiveNormal.Length();
-            tp -= supposedCollision.Radius + otherSphere.Radius;
+            float distance = effectiveNormal.Length();
+            distance -= supposedCollision.Radius + otherSphere.Radius;
             Vector3 normal = effectiveNormal;
-            while (Math.Abs(tp) > .01 && normal.Length() > .01)
+            while (Math.Abs(distance) > .01 && normal.Length() > .01)
             {
                 normal /= 2;
                 if (supposedCollision.Intersects(otherSphere))
@@ -120,8 +120,8 @@ namespace MiniExterm_v2.Components.Physics
                     supposedCollision.Center = supposedCollision.Center - normal;
                 }
                 effectiveNormal = supposedCollision.Center - otherSphere.Center;
-                tp = effectiveNormal.Length();
-                tp -= supposedCollision.Radius + otherSphere.Radius;
+                distance = effectiveNormal.Length();
+                distance -= supposedCollision.Radius + otherSphere.Radius;
             }
             if (Math.Abs(effectiveNormal.X) > Math.Abs(effectiveNormal.Y))
             {

@@ -119,42 +119,42 @@ namespace MiniExterm_v2.Components.Physics
 
             Vector2 mid = GetCollisionMiddle(node, otherBox);
 
-            Vector2 CollisionInfo = center - mid;
+            Vector2 axis = center - mid;
 
             float amount;
 
-            if (Math.Abs(CollisionInfo.X) > Math.Abs(CollisionInfo.Y))
+            if (Math.Abs(axis.X) > Math.Abs(axis.Y))
             {
                 amount = node.Max.X - center.X;
                 float fin = amount;
-                if (CollisionInfo.X < 0)
+                if (axis.X < 0)
                 {
                     positionInformation.Position -= new Vector3((float)Math.Ceiling(
-                        fin + CollisionInfo.X + 1),
+                        fin + axis.X + 1),
                         0, 0);
                 }
                 else
                 {
                     positionInformation.Position += new Vector3((float)Math.Ceiling(
                         fin
-                    - CollisionInfo.X + 1), 0, 0);
+                    - axis.X + 1), 0, 0);
                 }
             }
             else
             {
                 amount = node.Max.Y - center.Y;
                 float fin = amount;
-                if (CollisionInfo.Y < 0)
+                if (axis.Y < 0)
                 {
                     positionInformation.Position -= new Vector3(0,
                         (float)Math.Ceiling(
-                        fin + CollisionInfo.Y + 1), 0);
+                        fin + axis.Y + 1), 0);
                 }
                 else
                 {
                     positionInformation.Position += new Vector3(0,
                         (float)Math.Ceiling(
-                        fin - CollisionInfo.Y + 1), 0);
+                        fin - axis.Y + 1), 0);
                 }
             }
 

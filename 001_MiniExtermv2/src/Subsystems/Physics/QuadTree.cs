@@ -499,8 +499,8 @@ namespace MiniExterm_v2.Subsystems.Physics
         public void Update()
         {
             EmptyChildren();
-            foreach (IPositional node in entities)
-                AddToNode(root, node, 0);
+            foreach (IPositional item in entities)
+                AddToNode(root, item, 0);
         }//End update
         //End update
 
