@@ -134,7 +134,7 @@ namespace MiniExterm_v2.Entities
             EventLinearMovement fallingDoorEvent = new EventLinearMovement(door, LevelSelectToLevelLoad, doorPos, doorPos.Position + new Vector3(0, 719, 0), doorPos.Position, 0, 500, false, false);
             fallingDoorEvent.IsSystemComponent = true;
             door.AddComponent(fallingDoorEvent);
-            EventLinearMovement fallingDoorReturn = new EventLinearMovement(door, 9, doorPos, doorPos.Position + new Vector3(0, 719, 0), doorPos.Position, 0, 500, false, false);
+            EventLinearMovement fallingDoorReturn = new EventLinearMovement(door, LevelSelectToZoneSelect, doorPos, doorPos.Position + new Vector3(0, 719, 0), doorPos.Position, 0, 500, false, false);
             fallingDoorReturn.IsSystemComponent = true;
             door.AddComponent(fallingDoorReturn);
 

@@ -72,7 +72,7 @@ namespace MiniExterm_v2.Entities {
                 List<Waypoint> fallInAnim = new List<Waypoint> {
                     new Waypoint(0, bgPos.Position),
                     new Waypoint(750, bgPos.Position + new Vector3(0, 540 + bgTexture.Height / 2 + 50, 0)),
-                    new Waypoint(950, bgPos.Position + new Vector3(0, (540 + bgTexture.Height / 2) - ResultsScreenToCookieScreen, 0)),
+                    new Waypoint(950, bgPos.Position + new Vector3(0, (540 + bgTexture.Height / 2) - 15, 0)),
                     new Waypoint(1150, bgPos.Position + new Vector3(0, 540 + bgTexture.Height / 2, 0))
                 };
 
@@ -89,7 +89,7 @@ namespace MiniExterm_v2.Entities {
                     Loop = false, 
                     Points = new List<Waypoint> {
                         new Waypoint(0, bgPos.Position + new Vector3(0, 540+bgTexture.Height/2, 0)),
-                        new Waypoint(750, bgPos.Position + new Vector3(0, (540 + bgTexture.Height / 2) - ResultsScreenToCookieScreen, 0)),
+                        new Waypoint(750, bgPos.Position + new Vector3(0, (540 + bgTexture.Height / 2) - 15, 0)),
                         new Waypoint(950, bgPos.Position + new Vector3(0, 540 + bgTexture.Height / 2 + 50, 0)),
                         new Waypoint(1150, bgPos.Position)
                     },
@@ -269,7 +269,7 @@ namespace MiniExterm_v2.Entities {
                     plus_graphics[i].Alpha = 0;
                     cookies_entity.AddComponent(plus_graphics[i]);
 
-                    coin_scores[i] = new GxText(bgPos, GRAPHICS_LAYER.FRONT3, "+" + 10000, new Rectangle((int)widget_sizes[i].X, (int)widget_sizes[i].Y - LevelSelectToLevelLoad, 130, 75), Color.White, true, false, true, true);
+                    coin_scores[i] = new GxText(bgPos, GRAPHICS_LAYER.FRONT3, "+" + 10000, new Rectangle((int)widget_sizes[i].X, (int)widget_sizes[i].Y - 10, 130, 75), Color.White, true, false, true, true);
                     coin_scores[i].Font = GraphicsEngine.FontNumbers;
                     coin_scores[i].Alpha = 0;
                     cookies_entity.AddComponent(coin_scores[i]);

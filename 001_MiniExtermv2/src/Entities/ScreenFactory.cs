@@ -312,10 +312,10 @@ namespace MiniExterm_v2.Entities
             copyrightPosition.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2, GraphicsEngine.VIRTUAL_HEIGHT, 0);
 
             copyright.AddComponent(copyrightPosition);
-            GxText copyRightMessage = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "The following software is a demo release build of The Miniature Misadventures of Alex G; and contains data and features that are still under development.  Discretion is advised. ", new Rectangle((int)0, -600, (int)1500, (int)300), Color.White, false, true, false, true);
+            GxText copyRightMessage = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "The following software is a demo release build of The Miniature Misadventures of Alex G; and contains data and features that are still under development.  Discretion is advised. ", new Rectangle(0, -600, 1500, 300), Color.White, false, true, false, true);
             copyright.AddComponent(copyRightMessage);
 
-            GxText copyRightMessage2 = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "All assets are property of DorriRio Games.", new Rectangle((int)0, -200, (int)1500, (int)300), Color.White, false, true, false, true);
+            GxText copyRightMessage2 = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "All assets are property of DorriRio Games.", new Rectangle(0, -200, 1500, 300), Color.White, false, true, false, true);
             copyright.AddComponent(copyRightMessage2);
 
             newElements.Add(copyright);
@@ -391,7 +391,7 @@ namespace MiniExterm_v2.Entities
             logoMovement.Start();
             background.AddComponent(logoMovement);
             //Add the audio to it.
-            AudioBackgroundOnEvent logoSound = new AudioBackgroundOnEvent(1, logoPosition, AudioManager.GetCue("MainTitleDropIn"), 2100);
+            AudioBackgroundOnEvent logoSound = new AudioBackgroundOnEvent(MainMenuIn, logoPosition, AudioManager.GetCue("MainTitleDropIn"), 2100);
             background.AddComponent(logoSound);
             //The logo's sound waits for the trigger the main menu sends
             EventTimer logoIn = new EventTimer(0, MainMenuIn, false);
@@ -421,7 +421,7 @@ namespace MiniExterm_v2.Entities
             copyrightPosition.Position = new Vector3(GraphicsEngine.VIRTUAL_WIDTH / 2, GraphicsEngine.VIRTUAL_HEIGHT, 0);
 
             copyright.AddComponent(copyrightPosition);
-            GxText copyRightMessage = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "The development team sincerely thanks you for playing! \n \n For more info, visit our website at: \n http://www.dorririogames.example, \n or contact us at: \n info@dorririogames.example", new Rectangle(0, -385, (int)900, (int)100), Color.White, false, true, true, true);
+            GxText copyRightMessage = new GxText(copyrightPosition, GRAPHICS_LAYER.MAIN, "The development team sincerely thanks you for playing! \n \n For more info, visit our website at: \n http://www.dorririogames.example, \n or contact us at: \n info@dorririogames.example", new Rectangle(0, -385, 900, 100), Color.White, false, true, true, true);
             copyRightMessage.Alpha = 0f;
             copyRightMessage.Font = GraphicsEngine.FontDefaultSmaller;
             copyright.AddComponent(copyRightMessage);

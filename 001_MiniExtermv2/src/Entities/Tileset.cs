@@ -114,7 +114,7 @@ namespace MiniExterm_v2.Entities
             GxStaticImage graphicsComponent = new GxStaticImage(posInfo, wallTexture, new Vector2((float)wallTexture.Width, (float)wallTexture.Height), wallTexture.Bounds, GRAPHICS_LAYER.BACK1);
 
             /// window light effect
-            if (TileDescription.GetDecoration(tile.Decoration) == TileDescription.Decoration.Window && LoadedTileset == ZoneInfo.ZoneStrings[0])
+            if (TileDescription.GetDecoration(tile.Decoration) == TileDescription.Decoration.Window && LoadedTileset == ZoneInfo.ZoneStrings[(int)ZoneInfo.ZoneNames.LivingRoom])
             {
                     Texture2D lightTex = ContentLoader.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Screens/Levels/" + LoadedTileset + "/window_light");
 

@@ -29,7 +29,7 @@ namespace MiniExterm_v2.Factories
             Entity timerEnt = new Entity();
 
             EventTimerOnEvent eventSceneChange = new EventTimerOnEvent(
-                8, 1000, 9, false);
+                (int)CUTSCENE_LIST.SCENE_7, 1000, 9, false);
             DeleteOnEvent deleteTimerEnt = new DeleteOnEvent(timerEnt, 9);
 
             timerEnt.AddComponent(eventSceneChange);

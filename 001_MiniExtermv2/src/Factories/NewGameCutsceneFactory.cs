@@ -48,7 +48,7 @@ namespace MiniExterm_v2.Factories
             Entity loadMenu = new Entity();
 
             EventScreenChange eventScreenChangeLMC =
-                new EventScreenChange(13,
+                new EventScreenChange((int)CUTSCENE_LIST.CUTSCENE_END,
                     new DemoControlScreen());
 
             PositionInformationComponent posInfoLMC = new PositionInformationComponent();
@@ -169,7 +169,7 @@ namespace MiniExterm_v2.Factories
             var _speed_lines = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameScene5);
             _particles.AddComponent(_speed_lines);
 
-            var _particles_delete = new DeleteOnEvent(_particles, 7);
+            var _particles_delete = new DeleteOnEvent(_particles, (int)CUTSCENE_LIST.SCENE_6);
             _particles.AddComponent(_particles_delete);
             result.Add(_particles);
             #endregion Part One - Particles
@@ -199,7 +199,7 @@ namespace MiniExterm_v2.Factories
             var _alex_trail = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameSmokeTrail, _alex_pic);
             _alex.AddComponent(_alex_trail);
 
-            var _alex_delete = new DeleteOnEvent(_alex, 7);
+            var _alex_delete = new DeleteOnEvent(_alex, (int)CUTSCENE_LIST.SCENE_6);
             _alex.AddComponent(_alex_delete);
             result.Add(_alex);
             #endregion Part Two - Alex
@@ -235,17 +235,17 @@ namespace MiniExterm_v2.Factories
             var _ant_trail = new ParticlesOnEvent(6, ParticleEmitterFactory.NewGameSmokeTrailLong, _ant_pic);
             _ant.AddComponent(_ant_trail);
 
-            var _ant_delete = new DeleteOnEvent(_ant, 7);
+            var _ant_delete = new DeleteOnEvent(_ant, (int)CUTSCENE_LIST.SCENE_6);
             _ant.AddComponent(_ant_delete);
             result.Add(_ant);
             #endregion Part Three - Ants
 
             #region Part Four - End Trigger
             Entity _end_trigger = new Entity();
-            var _trigger = new EventTimerOnEvent(6, 21000, 7, false);
+            var _trigger = new EventTimerOnEvent(6, 21000, (int)CUTSCENE_LIST.SCENE_6, false);
             _end_trigger.AddComponent(_trigger);
 
-            var _trigger_delete = new DeleteOnEvent(_end_trigger, 7);
+            var _trigger_delete = new DeleteOnEvent(_end_trigger, (int)CUTSCENE_LIST.SCENE_6);
             _end_trigger.AddComponent(_trigger_delete);
             result.Add(_end_trigger);
             #endregion Part Four - End Trigger

@@ -78,8 +78,8 @@ namespace MiniExterm_v2.Components.AI {
                                                                                NewGameFunction, null, "ButtonPressForward");
             newGamePressFunc.DisableOnEvent = true;
             newGamePressFunc.Duration = 5000;
-            newGamePressFunc.EventIds.Add(3);
-            newGamePressFunc.EventIds.Add(2);
+            newGamePressFunc.EventIds.Add(GameEng.EVENT_NEW_OR_LOAD);
+            newGamePressFunc.EventIds.Add(GameEng.EVENT_1_UNIQUENESS);
 
             entity.AddComponent(newGamePressFunc);
         }
@@ -183,7 +183,7 @@ namespace MiniExterm_v2.Components.AI {
                                                                                 LoadGameFunction, null, "ButtonPressForward");
             loadGamePressFunc.DisableOnEvent = true;
             loadGamePressFunc.Duration = 5000;
-            loadGamePressFunc.EventIds.Add(2);
+            loadGamePressFunc.EventIds.Add(GameEng.EVENT_1_UNIQUENESS);
             entity.AddComponent(loadGamePressFunc);
 
             // Delete
@@ -191,7 +191,7 @@ namespace MiniExterm_v2.Components.AI {
                                                                                   DeleteGameFunction, null, "ButtonPressForward");
             deleteGamePressFunc.DisableOnEvent = true;
             deleteGamePressFunc.Duration = 5000;
-            deleteGamePressFunc.EventIds.Add(2);
+            deleteGamePressFunc.EventIds.Add(GameEng.EVENT_1_UNIQUENESS);
             deleteGamePressFunc.AcceptAlternate = true;
             entity.AddComponent(deleteGamePressFunc);
 
@@ -201,9 +201,9 @@ namespace MiniExterm_v2.Components.AI {
                                                             deleteTex.Bounds, MiniExterm_v2.Subsystems.Graphics.GRAPHICS_LAYER.OVERLAY1, false, new Vector2(0, -120));
             deleteOverlay.Alpha = 0.0f;
             entity.AddComponent(deleteOverlay);
-            GxLinearFadeInOnEvent deleteOverlayFade = new GxLinearFadeInOnEvent(5, deleteOverlay, 0.0, 250.0);
+            GxLinearFadeInOnEvent deleteOverlayFade = new GxLinearFadeInOnEvent(GameEng.EVENT_CANCEL_PRESSED, deleteOverlay, 0.0, 250.0);
             entity.AddComponent(deleteOverlayFade);
-            GxLinearFadeOutOnEvent deleteOverlayFadeOut = new GxLinearFadeOutOnEvent(4, deleteOverlay, 0.0, 250.0);
+            GxLinearFadeOutOnEvent deleteOverlayFadeOut = new GxLinearFadeOutOnEvent(GameEng.EVENT_ACTIVATE_PRESSED, deleteOverlay, 0.0, 250.0);
             entity.AddComponent(deleteOverlayFadeOut);
         }
 
@@ -255,10 +255,10 @@ namespace MiniExterm_v2.Components.AI {
 
             this.ShowNewGame(false);
 
-            DeleteOnEvent deleter = new DeleteOnEvent(entity, 3);
+            DeleteOnEvent deleter = new DeleteOnEvent(entity, GameEng.EVENT_NEW_OR_LOAD);
             entity.AddComponent(deleter);
 
-            TriggerEventMessage deleteStart = new TriggerEventMessage(4);
+            TriggerEventMessage deleteStart = new TriggerEventMessage(GameEng.EVENT_ACTIVATE_PRESSED);
             GameController.AddMessage(deleteStart);
 
             InputEngine.AlternateCursorInput = false;

@@ -89,7 +89,7 @@ namespace MiniExterm_v2.Components.Input
                 InputEngine.RawInputMessage m = message as InputEngine.RawInputMessage;
                 if (m != null)
                 {
-                    if ((m.states[CONTROLS.PAUSE] & 1) > 0)
+                    if ((m.states[CONTROLS.PAUSE] & (int)InputEngine.PressType.Apressed) > 0)
                     {
                         if (!AIEngine.Paused)
                         {
@@ -101,7 +101,7 @@ namespace MiniExterm_v2.Components.Input
                         state.action != PlayerState.Action.RECEIVE_ITEM &&
                         !AIEngine.Paused)
                     {
-                        if ((m.states[CONTROLS.A] & 1) > 0)
+                        if ((m.states[CONTROLS.A] & (int)InputEngine.PressType.Apressed) > 0)
                         {
                             if (state.action == PlayerState.Action.NONE && state.selected == PlayerState.SelectedAction.HAND)
                             {
@@ -146,14 +146,14 @@ namespace MiniExterm_v2.Components.Input
                                 GameController.AddMessage(msg);
                             }
                         }
-                        if ((m.states[CONTROLS.DPAD_LEFT] & 1) > 0)
+                        if ((m.states[CONTROLS.DPAD_LEFT] & (int)InputEngine.PressType.Apressed) > 0)
                         {
                             if (state.selected > PlayerState.SelectedAction.HAND)
                             {
                                 state.selected--;
                             }
                         }
-                        if ((m.states[CONTROLS.DPAD_RIGHT] & 1) > 0)
+                        if ((m.states[CONTROLS.DPAD_RIGHT] & (int)InputEngine.PressType.Apressed) > 0)
                         {
                             if (state.selected < PlayerState.SelectedAction.SPRAY)
                             {

@@ -368,7 +368,7 @@ namespace MiniExterm_v2.Components.NPC
 
                                 if (collision.Second.ObjType == PXObjectType.Player)
                                 {
-                                    MsgPlayerDamage msg = new MsgPlayerDamage(4);
+                                    MsgPlayerDamage msg = new MsgPlayerDamage(Constants.NpcConstants.BossGeneralDamage);
                                     GameController.AddMessage(msg);
                                 }
                             }
@@ -387,7 +387,7 @@ namespace MiniExterm_v2.Components.NPC
 
                                 if (collision.First.ObjType == PXObjectType.Player)
                                 {
-                                    MsgPlayerDamage msg = new MsgPlayerDamage(4);
+                                    MsgPlayerDamage msg = new MsgPlayerDamage(Constants.NpcConstants.BossGeneralDamage);
                                     GameController.AddMessage(msg);
                                 }
                             }

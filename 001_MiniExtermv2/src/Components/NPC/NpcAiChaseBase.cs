@@ -129,7 +129,7 @@ namespace MiniExterm_v2.Components.NPC
 
             if (state.state == Action.CHASING)
             {
-                state.speedModifier = 140;
+                state.speedModifier = Constants.NpcConstants.AntChaseSpeed;
 
                 chasePathRecalcElapsed += time.ElapsedGameTime.Milliseconds;
                 if (chasePathRecalcElapsed > ChasePathRecalcDelay)
@@ -142,7 +142,7 @@ namespace MiniExterm_v2.Components.NPC
             }
             else
             {
-                state.speedModifier = 50;
+                state.speedModifier = Constants.NpcConstants.AntWalkSpeed;
             }
 
             if (health.Hit || health.RecentlyDamaged)
@@ -290,7 +290,7 @@ namespace MiniExterm_v2.Components.NPC
                         {
                             chasePath.Clear();
                             state.state = Action.IDLE;
-                            state.speedModifier = 50;
+                            state.speedModifier = Constants.NpcConstants.AntWalkSpeed;
                         }
                     }
                     else
@@ -355,7 +355,7 @@ namespace MiniExterm_v2.Components.NPC
             {
                 elapsedSinceChaseFinished = 0;
                 state.state = Action.IDLE;
-                state.speedModifier = 50;
+                state.speedModifier = Constants.NpcConstants.AntWalkSpeed;
                 stateElapsedTime = 0;
                 stateDuration = random.Next(IdleDurationMin, idleDurationMax);
             }
@@ -429,7 +429,7 @@ namespace MiniExterm_v2.Components.NPC
             if (elapsedSinceChaseFinished < 100 && state.state == Action.DETECTING)
             {
                 state.state = Action.CHASING;
-                state.speedModifier = 140;
+                state.speedModifier = Constants.NpcConstants.AntChaseSpeed;
                 stateElapsedTime = 0;
                 stateDuration = ChaseDuration;
                 chasePath = PhysicsEngine.navMesh.GetPath(posInfo.Position, detector.Target);
@@ -455,13 +455,13 @@ namespace MiniExterm_v2.Components.NPC
                 else if (state.state == Action.DETECTING)
                 {
                     state.state = Action.CHASING;
-                    state.speedModifier = 140;
+                    state.speedModifier = Constants.NpcConstants.AntChaseSpeed;
                 }
                 else if (state.state == Action.CHASING)
                 {
                     elapsedSinceChaseFinished = 0;
                     state.state = Action.IDLE;
-                    state.speedModifier = 50;
+                    state.speedModifier = Constants.NpcConstants.AntWalkSpeed;
                     chasePath.Clear();
                 }
                 else if (state.state == Action.SPECIAL)

@@ -14,7 +14,7 @@ namespace MiniExterm_v2.Components.NPC
 
         public override void ProcessMessage(IMessage message)
         {
-            ProcessMessage(message, 4);
+            ProcessMessage(message, Constants.NpcConstants.NormalAntDamage);
         }
     }
 }

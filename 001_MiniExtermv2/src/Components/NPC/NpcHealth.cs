@@ -93,7 +93,7 @@ namespace MiniExterm_v2.Components.NPC
                     {
                         if (vulnerabilities.Contains(Vulnerabilities.Swat))
                         {
-                            health -= 4;
+                            health -= PlayerConstants.SwatDamage;
                             RecentlyDamaged = true;
                         }
 

@@ -454,7 +454,7 @@ namespace MiniExterm_v2.Components.Player
                         posInfo.Position += (fallbackDir) * 8;
                     }
 
-                    if (elapsedInvincible > 3000)
+                    if (elapsedInvincible > PlayerConstants.InvicibleDuration)
                     {
                         elapsedInvincible = 0;
                         health.Invincible = false;
@@ -537,13 +537,13 @@ namespace MiniExterm_v2.Components.Player
             if (state.action == PlayerState.Action.PICK_UP)
             {
                 // Allow 400 ms for the pick up, then begin carrying
-                if (stateElapsed > 400f)
+                if (stateElapsed > PlayerConstants.PickUpDuration)
                     state.action = PlayerState.Action.CARRYING;
             }
             else if (state.action == PlayerState.Action.THROW)
             {
                 // Allow 400 ms for the throw, then return to normal
-                if (stateElapsed > 400f)
+                if (stateElapsed > PlayerConstants.ThrowDuration)
                     state.action = PlayerState.Action.NONE;
             }
             else if (state.action == PlayerState.Action.SWAT)
@@ -555,7 +555,7 @@ namespace MiniExterm_v2.Components.Player
             }
             else if (state.action == PlayerState.Action.RECEIVE_ITEM)
             {
-                if (stateElapsed > 1000f)
+                if (stateElapsed > PlayerConstants.ItemObtainedDuration)
                     state.action = PlayerState.Action.NONE;
             }
             else if (state.action == PlayerState.Action.TIME_EXPIRED_SEQUENCE)
@@ -569,7 +569,7 @@ namespace MiniExterm_v2.Components.Player
             }
             else if (state.action == PlayerState.Action.TIME_EXPIRED)
             {
-                if (stateElapsed > 1500f)
+                if (stateElapsed > PlayerConstants.TimeExpriedDuration)
                 {
                     MsgTimeExpired m = new MsgTimeExpired();
                     GameController.AddMessage(m);
@@ -577,7 +577,7 @@ namespace MiniExterm_v2.Components.Player
             }
             else if (state.action == PlayerState.Action.DYING)
             {
-                if (stateElapsed > 1500f)
+                if (stateElapsed > PlayerConstants.DyingDuration)
                 {
                     stateElapsed = 0f;
                     state.action = PlayerState.Action.DEAD;
@@ -586,7 +586,7 @@ namespace MiniExterm_v2.Components.Player
             }
             else if (state.action == PlayerState.Action.DEAD)
             {
-                if (stateElapsed > 1500f)
+                if (stateElapsed > PlayerConstants.DeadDuration)
                 {
                     MsgPlayerDead m = new MsgPlayerDead();
                     GameController.AddMessage(m);
@@ -594,7 +594,7 @@ namespace MiniExterm_v2.Components.Player
             }
             else if (state.action == PlayerState.Action.WINNING)
             {
-                if (stateElapsed > 1500f)
+                if (stateElapsed > PlayerConstants.WinningDuration)
                 {
                     stateElapsed = 0f;
                     state.action = PlayerState.Action.WON;
